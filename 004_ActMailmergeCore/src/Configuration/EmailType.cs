@@ -1,0 +1,9 @@
+namespace ActMailmerge.Core.Configuration
+{
+    public enum EmailType
+    {
+        SMTP,
+        Google,
+        Microsoft
+    }
+}

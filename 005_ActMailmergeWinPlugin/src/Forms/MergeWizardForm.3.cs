@@ -1,0 +1,434 @@
+using ActMailmerge.Core;
+using ActMailmerge.Core.Altairis.Utilities;
+using ActMailmerge.Core.Configuration;
+using ActMailmerge.Core.Helpers;
+using ActMailmerge.Core.OAuth;
+using ActMailmerge.Logging;
+using ActMailmerge.Properties;
+using ActMailmerge.Win.Plugin.Classes;
+using ActMailmerge.Win.Plugin.Enums;
+using Act.Framework;
+using Act.Framework.Companies;
+using Act.Framework.Contacts;
+using Act.Framework.Groups;
+using Act.Framework.Histories;
+using Act.Framework.SupplementalFiles;
+using Act.Shared.Collections;
+using Act.UI;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraWizard;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace ActMailmerge.Win.Plugin.Forms
+{
+    public partial class MergeWizardForm : RibbonForm
+    {
+        #region Private methods
+        /// <summary>
+        /// Creates contact list and starts merging it into the template in the background
+        /// </summary>
+        private void PerformMerge()
+        {
+            //Create backgoundworker
+            MergeWorker = new BackgroundWorker();
+
+            //Setup backgroundworker
+            MergeWorker.WorkerReportsProgress = true;
+            // Handlers are attached before RunWorkerAsync is called. Progress is reported as a
+            // zero-based position and the bar maximum is Contacts.Count, so the last report is
+            // Count - 1.
+            MergeWorker.ProgressChanged += new ProgressChangedEventHandler(_bg_ProgressChanged);
+            MergeWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_bg_RunWorkerCompleted);
+            MergeWorker.DoWork += new DoWorkEventHandler(_bg_DoWork);
+
+            #region Select contact list
+            // The checks are tested in order and the first checked one wins. If none is checked,
+            // Contacts keeps its previous value, or stays null and the exception below is thrown.
+            if (CompanyCheck.Checked == true)
+            {
+                //Assign current contact
+                Contacts = (ContactList)App.ActFramework.Contacts.GetContactsByID(new SortCriteria[] { }, new Guid[] { App.ApplicationState.CurrentContact.ID });
+            }
+            else if (ProgressCheck.Checked == true)
+            {
+                //Assign contacts of current lookup
+                Contacts = (ContactList)App.ApplicationState.CurrentContactList;
+            }
+            else if (ContactCheck.Checked == true)
+            {
+                //Assign list of all contacts
+                Contacts = (ContactList)App.ActFramework.Contacts.GetContacts(new SortCriteria[] { });
+            }
+            else if (FourthOptionCheck.Checked == true)
+            {
+                //Assign contact group
+                Guid contactGroup = (ChoiceCombo.SelectedItem as Group).ID;
+
+                //Assing group
+                var grp = App.ActFramework.Groups.GetGroupsByID(new SortCriteria[] { }, new Guid[] { contactGroup })[0];
+
+                //Assign list of all contacts in group
+                Contacts = (ContactList)grp.GetContacts(new SortCriteria[] { });
+            }
+            else if (FifthOptionCheck.Checked == true)
+            {
+                //Assign company id
+                Guid company = (ChoiceCombo.SelectedItem as Company).ID;
+
+                //Assign company
+                var comp = App.ActFramework.Companies.GetCompaniesByID(new SortCriteria[] { }, new Guid[] { company })[0];
+
+                //Assign list of all contacts in company
+                Contacts = (ContactList)comp.GetContacts(new SortCriteria[] { });
+            }
+
+            //If list is null throw new exception
+            if (Contacts == null)
+                throw new Exception("List could not be established");
+            #endregion
+
+            //Set maximum of progress bar
+            ProgressBar.Properties.Maximum = Contacts.Count;
+
+            //Do work
+            MergeWorker.RunWorkerAsync();
+        }
+        #endregion
+
+        #region Event methods
+        /// <summary>
+        /// Merging either was error or success
+        /// If error then show error message and go back to previous page
+        /// Else increment merge page so that is succeded 
+        /// and save result to document
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void _bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            //If error was raised
+            if (e.Error != null)
+            {
+                // This handler runs on the UI thread. On failure the wizard steps back one page so
+                // the user can change the settings and run the merge again.
+                MessageBox.Show(e.Error.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+                //Decrement selected index in wizard to previous page
+                Wizard.SelectedPageIndex--;
+            }
+            else
+            {
+                //Increment selected index in wizard to complete page
+                Wizard.SelectedPageIndex++;
+
+                //If method of merge was to make a word document
+                if (MergeType == MergeType.Word)
+                {
+                    //Show save dialog for word
+                    ShowSaveDialogForWord((e.Result.ToString()));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Show save dialog for word document, save in the specified location and open it
+        /// </summary>
+        /// <param name="filePath"></param>
+        private void ShowSaveDialogForWord(string filePath)
+        {
+            // Failures while copying, deleting or opening are shown to the user instead of being
+            // thrown. The temp file is deleted only after the copy succeeds.
+            try
+            {
+                //Assign save file dialog
+                using (var save = new SaveFileDialog
+                {
+                    InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Desktop),
+                    Title = StringResources.Merge_SaveAs,
+                    Filter = StringResources.Merge_WordFilter,
+                    OverwritePrompt = true,
+                    CheckPathExists = true
+                })
+                {
+                    //If save was clicked
+                    if (save.ShowDialog() == DialogResult.OK)
+                    {
+                        //Move to path
+                        string destPath = save.FileName;
+
+                        //Copy merged document to destpath
+                        File.Copy(filePath, destPath, true);
+
+                        //Delete source
+                        File.Delete(filePath);
+
+                        //Open saved document
+                        Process.Start(destPath);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Progress bar chancges event
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void _bg_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            //Assign progress
+            ProgressBar.EditValue = e.ProgressPercentage;
+        }
+
+        /// <summary>
+        /// Main start of backgroundwork
+        /// Setups merge helper
+        /// Merges every contact into the template and either builds one document or emails each contact
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void _bg_DoWork(object sender, DoWorkEventArgs e)
+        {
+            //Path where file will be created
+            string path = Helpers.PrimaryTempPath;
+
+            //Create merge helper
+            MergeHelper merge = new MergeHelper(App.ActFramework, path);
+
+            //Assign destination variable
+            var destination = merge.GetTemplatesOrDefaultPath(InputEdit.Text);
+
+            #region Create documents
+            //Create email session
+            EmailEngine eng = null;
+
+            //If merge type is email a  eng session is required
+            if (MergeType == MergeType.Email)
+            {
+                //Create new email session
+                eng = InitEmail(eng);
+            }
+            else
+            {
+                //Clear merge document
+                merge.Clear();
+            }
+
+            //Position of progress
+            int position = -1;
+
+            //Assign document we will be merging data into
+            foreach (Contact contact in Contacts)
+            {
+                //Assign next position
+                position++;
+
+                //Increment trackbar
+                MergeWorker.ReportProgress(position);
+
+                //Merge contact into template
+                string mergedFilePath = merge.CreatePreview(InputEdit.Text, contact.ID);
+
+                //Show merged document in editor
+                if (MergeType == MergeType.Email && CompanyCheck.Checked)
+                {
+                    // A document is shown in the editor only for email merges whose first option,
+                    // the current contact, is checked, so only one contact is ever loaded.
+                    Editor.LoadDocument(mergedFilePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                }
+
+                //if attachment type is email 
+                if (MergeType != MergeType.Word)
+                {
+                    //Prepare merged document for sending
+                    merge.ExportAttachment(mergedFilePath);
+
+                    //Send email
+                    SendEmailToContact(eng, contact, Path.GetFileNameWithoutExtension(destination), mergedFilePath);
+                }
+                else
+                {
+                    //Append merged document
+                    merge.AppendDocument(mergedFilePath, position);
+
+                    //Record event
+                    if (AttachmentCombo.SelectedIndex > 0)
+                    {
+                        // In Word merges a LetterSent history is recorded for every index above 0.
+                        // The email path instead records EmailSent through RecordHistory.
+                        merge.RecordHistory(Path.GetFileNameWithoutExtension(destination), mergedFilePath, contact, new HistoryType(SystemHistoryType.LetterSent));
+                    }
+                }
+            }
+            #endregion
+
+            //Save merged document for word
+            if (MergeType == MergeType.Word)
+            {
+                // The result name is the current user's contact ID with no extension, so each Word
+                // merge by the same user reuses one temp path in the primary temp folder.
+                string resultPath = Path.Combine(path, App.ActFramework.CurrentUser.ContactID.ToString());
+
+                merge.Save(resultPath);
+
+                // Result is set only for Word merges, and the completed handler calls ToString on
+                // it only in that case, so email merges never read a null Result.
+                e.Result = resultPath;
+            }
+        }
+
+        /// <summary>
+        /// Send email to specified contact(s)
+        /// </summary>
+        /// <param name="eng"></param>
+        /// <param name="contact"></param>
+        /// <param name="templateName"></param>
+        /// <param name="emailFile"></param>
+        private void SendEmailToContact(EmailEngine eng, Contact contact, string templateName, string emailFile)
+        {
+            //Find list of emails in bcc
+            var bc = BccEdit.Text.Split(new[] { ',', ';' })?.ToList();
+
+            //Find list of emails in cc
+            var cc = CcEdit.Text.Split(new[] { ',', ';' })?.ToList();
+
+            //Body of sent email
+            string body = "";
+
+            //Contact without email address can't be mailed
+            if (string.IsNullOrEmpty(contact.EmailAddress))
+            {
+                // A contact without an address is skipped with a warning. No email is sent and no
+                // history is recorded for it.
+                Loggers.MailMerge.Log(StringResources.Merge_NoEmailAddress, LogLevel.Warning);
+                return;
+            }
+
+            Loggers.MailMerge.Log(StringResources.Merge_PreparingEmail + contact.EmailAddress);
+
+            //Refresh expired tokens when email is not sent by smtp
+            if (ConfigSetting.EmailOutputType != EmailType.Smtp && DateTime.Now.ToUniversalTime() > AuthTokens.ExpirationDate)
+            {
+                // The refreshed tokens replace AuthTokens before InitEmail runs again, so the
+                // email session logs in with the new tokens. SMTP output skips this because it
+                // uses no tokens.
+                AuthTokens = AuthManager.RefreshTokens(ConfigSetting.EmailOutputType, AuthTokens.RefreshToken);
+
+                //Log into email
+                InitEmail(eng);
+            }
+
+            Loggers.MailMerge.Log($"Sending to: {contact.EmailAddress}");
+
+            //List of attachments
+            List<string> attachments = new List<string>();
+            // Every non-empty entry in RecipientList is added as an extra attachment to each
+            // email, next to the merged document.
+            foreach (var entry in RecipientList.Items)
+            {
+                string item = entry.ToString();
+
+                //If item is empty
+                if (string.IsNullOrEmpty(item)) continue;
+
+                //Add item
+                attachments.Add(item);
+            }
+
+            //Send email
+            string sentFile = eng.SendEmailToContact(templateName, new List<string> { contact.EmailAddress }, bc, cc,
+                                                   SubjectEdit.Text, emailFile, false, "", ref body, attachments);
+
+            // By this point body has been filled through the ref argument, and RecordHistory may
+            // store it as history details.
+            Loggers.MailMerge.Log("Sent to: " + contact.EmailAddress);
+
+            //Assign file that was attached
+            emailFile = Path.ChangeExtension(emailFile, ".pdf");
+
+            //Record event
+            RecordHistory(contact, body, templateName, sentFile);
+
+            //Delete sent file
+            File.Delete(emailFile);
+        }
+
+        /// <summary>
+        /// Creates an EmailSent history for the contact. The AttachmentCombo selection decides
+        /// whether the body and the sent file are kept.
+        /// </summary>
+        private void RecordHistory(Contact contact, string body, string attachmentName, string emailFile)
+        {
+            string history = SubjectEdit.Text;
+            string o = "";
+            Attachment email = null;
+
+            // AttachmentCombo index picks what the history keeps: 0 records nothing, 1 records the
+            // subject only, 2 adds the email body as details, 3 attaches the sent file, and 4 adds
+            // both body and file. Any other index records the subject with no details or file.
+            switch (AttachmentCombo.SelectedIndex)
+            {
+                // Index 0 returns before CreateHistory, so nothing is written for the contact.
+                case 0 :
+
+                    Loggers.MailMerge.Log("History is not recorded");
+
+                    return;
+                case 1 :
+
+                    o = "";
+
+                    break;
+                // The body stored here is the one returned by the send call.
+                case 2 :
+
+                    o = body;
+
+                    break;
+                // The file passed in is the one returned by SendEmailToContact, and attachmentName
+                // is the template name without its extension.
+                case 3 :
+
+                    o = "";
+
+                    //Attach file to history
+                    email = App.ActFramework.SupplementalFileManager.CreateAttachment(AttachmentMate.History, emailFile, attachmentName, false);
+
+                    break;
+                case 4 :
+
+                    o = body;
+
+                    //Attach file to history
+                    email = App.ActFramework.SupplementalFileManager.CreateAttachment(AttachmentMate.History, emailFile, attachmentName, false);
+
+                    break;
+            }
+
+            // Start and end times are both DateTime.Now, and Update is needed to persist the
+            // history record.
+            Loggers.MailMerge.Log("Recording event");
+
+            //Assign history type
+            HistoryType type = new HistoryType(SystemHistoryType.EmailSent);
+
+            //Create history object for this email
+            App.ActFramework.Histories.CreateHistory(contact, Guid.Empty, type, false, DateTime.Now, DateTime.Now,
+                                                     history, o, email).Update();
+
+            Loggers.MailMerge.Log("Event recorded");
+        }
+        #endregion
+    }
+}
