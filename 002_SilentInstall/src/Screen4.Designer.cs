@@ -104,6 +104,8 @@ namespace SilentInstall
             // 
             resources.ApplyResources(this.txtSerialNumber, "txtSerialNumber");
             this.txtSerialNumber.Name = "txtSerialNumber";
+            this.txtSerialNumber.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtSerialNumber_KeyPress);
+            this.txtSerialNumber.PreviewKeyDown += new System.Windows.Forms.PreviewKeyDownEventHandler(this.txtSerialNumber_PreviewKeyDown);
             // 
             // Screen4
             // 
