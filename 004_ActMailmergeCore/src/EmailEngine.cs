@@ -10,21 +10,12 @@ using DevExpress.XtraRichEdit;
 using Stream = System.IO.Stream;
 using Task = System.Threading.Tasks.Task;
 using System.Diagnostics;
-using ActMailmerge.Settings;
-using ActMailmerge.Settings.Extensions;
 using ActMailmerge.Logging;
 using DevExpress.XtraRichEdit.API.Native;
 using System.Data;
 using Newtonsoft.Json;
 using System.Threading.Tasks;
-using ActMailmerge.Data.Providers;
-using ActMailmerge.Shared.Model;
-using ActMailmerge.Shared.Enums;
-using ActMailmerge.Shared.Collections;
-using ActMailmerge.Factories;
-using ActMailmerge.Util;
 using System.Net;
-using ActMailmerge.Core.Infrastructure.Interfaces;
 
 namespace ActMailmerge.Core
 {
@@ -583,7 +574,7 @@ namespace ActMailmerge.Core
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log("Error in PerformOAuthTest for user " + EmailAddress + " - " + ex.Message, LogLevel.Error);
+                Logger.Instance.Log("Error in PerformOAuthTest for user " + EmailAddress + " - " + ex.Message, LogLevel.ERROR);
             }
 
             return false;

@@ -7,11 +7,9 @@ using Act.Framework.Contacts;
 using System.IO;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
-using DevExpress.XtraRichEdit.Fields;
 using System.Data;
 using Act.Framework.CustomEntities;
 using Act.Framework.Opportunities;
-using DevExpress.XtraRichEdit.Commands;
 using Act.Framework.SupplementalFiles;
 using Act.Framework.Histories;
 using ActMailmerge.Core.Configuration;
@@ -50,7 +48,7 @@ namespace ActMailmerge.Core
         {
             var folder = "";
 
-            folder = _actFwk.SupplementalFileManager.Workgroup.GetTypePath(SupplementalType.AttachmentPath, true);
+            folder = _actFwk.SupplementalFileManager.Workgroup.GetTypePath(SupplementalType.Template, true);
             // Guarantees a trailing backslash so callers can append a file name directly; an empty
             // path from the framework would throw here.
             if (!folder.Substring(folder.Length - 1, 1).Equals("\\"))
@@ -486,7 +484,7 @@ namespace ActMailmerge.Core
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log("Error in mailmergehelper - CreateMergeTable - " + ex.ToString(), LogLevel.Error);
+                Logger.Instance.Log("Error in mailmergehelper - CreateMergeTable - " + ex.ToString(), LogLevel.ERROR);
             }
             return tbl;
         }
@@ -572,7 +570,7 @@ namespace ActMailmerge.Core
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log("Error in mailmergehelper - CreateMergeTableNoData - " + ex.ToString(), LogLevel.Error);
+                Logger.Instance.Log("Error in mailmergehelper - CreateMergeTableNoData - " + ex.ToString(), LogLevel.ERROR);
             }
             return tbl;
         }

@@ -76,7 +76,7 @@ namespace ActMailmerge.Win.Plugin
                 // configuration is loaded.
                 if (!IsEnabled)
                 {
-                    Logger.Instance.Log("New Mailmerge not enabled.", LogLevel.Warning);
+                    Logger.Instance.Log("New Mailmerge not enabled.", LogLevel.WARNING);
                     return;
                 }
 
@@ -89,7 +89,7 @@ namespace ActMailmerge.Win.Plugin
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log("Error in ActApp_AfterLogon - " + ex.ToString(), LogLevel.Error);
+                Logger.Instance.Log("Error in ActApp_AfterLogon - " + ex.ToString(), LogLevel.ERROR);
             }
         }
 
@@ -193,7 +193,7 @@ namespace ActMailmerge.Win.Plugin
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log("Error in MenuSetup - " + ex.Message, LogLevel.Error);
+                Logger.Instance.Log("Error in MenuSetup - " + ex.Message, LogLevel.ERROR);
             }
         }
 

@@ -74,8 +74,8 @@ namespace ActMailmerge.Core.OAuth
                     config.AccessToken = "";
                     config.RefreshToken = "";
                 }
-                config.RefreshToken = new TokenAES().Decrypt(config.RefreshToken);
-                config.AccessToken = new TokenAES().Decrypt(config.AccessToken);
+                config.RefreshToken = new AES().Decrypt(config.RefreshToken);
+                config.AccessToken = new AES().Decrypt(config.AccessToken);
 
                 return config;
             }
@@ -89,7 +89,7 @@ namespace ActMailmerge.Core.OAuth
         {
             try
             {
-                var AES = new TokenAES();
+                var AES = new AES();
                 var jsonString = JsonConvert.SerializeObject(new OAuthTokens
                 {
                     Version = 1,
@@ -308,7 +308,11 @@ namespace ActMailmerge.Core.OAuth
         }
     }
 
-    internal sealed class TokenAES
+}
+
+namespace ActMailmerge.Core.Configuration
+{
+    public sealed class AES
     {
         static private byte[] key =
                      {
@@ -332,7 +336,7 @@ namespace ActMailmerge.Core.OAuth
         private ICryptoTransform decryptor;
         private UTF8Encoding encoder;
 
-        public TokenAES()
+        public AES()
         {
             RijndaelManaged rm = new RijndaelManaged();
             encryptor = rm.CreateEncryptor(key, vector);
@@ -340,7 +344,7 @@ namespace ActMailmerge.Core.OAuth
             encoder = new UTF8Encoding();
         }
 
-        internal string Encrypt(string unencrypted)
+        public string Encrypt(string unencrypted)
         {
             if (string.IsNullOrEmpty(unencrypted))
             {
@@ -350,7 +354,7 @@ namespace ActMailmerge.Core.OAuth
             return Convert.ToBase64String(Encrypt(encoder.GetBytes(unencrypted)));
         }
 
-        internal string Decrypt(string encrypted)
+        public string Decrypt(string encrypted)
         {
             if (string.IsNullOrEmpty(encrypted))
             {

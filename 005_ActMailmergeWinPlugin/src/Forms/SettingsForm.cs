@@ -84,7 +84,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(ex.Message, LogLevel.Error);
+                Logger.Instance.Log(ex.Message, LogLevel.ERROR);
             }
         }
 
@@ -241,7 +241,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 if (!connectionSuccessful)
                 {
                     MessageBox.Show(Localization.Strings.UnableToConnectToTheSMTPServer, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    Logger.Instance.Log(eng.LastError, LogLevel.Error);
+                    Logger.Instance.Log(eng.LastError, LogLevel.ERROR);
                 }
                 else
                 {
@@ -249,7 +249,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                     if (!credentialsSuccessful)
                     {
                         MessageBox.Show(Localization.Strings.InvalidUsernameAndOrPassword, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        Logger.Instance.Log(eng.LastError, LogLevel.Error);
+                        Logger.Instance.Log(eng.LastError, LogLevel.ERROR);
                     }
                     else
                     {
@@ -262,7 +262,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 // Logs the engine's LastError rather than the exception, so a failure the engine
                 // never recorded may log nothing useful.
-                Logger.Instance.Log(eng.LastError, LogLevel.Error);
+                Logger.Instance.Log(eng.LastError, LogLevel.ERROR);
             }
         }
 
@@ -402,7 +402,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                         if (refreshedAfterFailure)
                         {
                             MessageBox.Show(Localization.Strings.TheTestEmailWasNotSentPleaseCheckTheLogFileForMoreDetails, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                            Logger.Instance.Log(_eng.LastError, LogLevel.Error);
+                            Logger.Instance.Log(_eng.LastError, LogLevel.ERROR);
                             return;
                         }
 
@@ -445,7 +445,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 if (!_eng.SendTestEmail())
                 {
                     MessageBox.Show(Localization.Strings.TheTestEmailWasNotSentPleaseCheckTheLogFileForMoreDetails, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    Logger.Instance.Log(_eng.LastError, LogLevel.Error);
+                    Logger.Instance.Log(_eng.LastError, LogLevel.ERROR);
                 }
                 else
                 {
@@ -506,7 +506,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             // held are kept.
             if (e.IsError || string.IsNullOrEmpty(e?.OAuthTokens?.AccessToken))
             {
-                Logger.Instance.Log("Error details: " + e.ErrorDetailsJson, LogLevel.Error);
+                Logger.Instance.Log("Error details: " + e.ErrorDetailsJson, LogLevel.ERROR);
                 MessageBox.Show(Localization.Strings.TheTestEmailWasNotSentPleaseCheckTheLogFileForMoreDetails);
                 return;
             }
@@ -581,7 +581,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 if (!_eng.SendTestEmail())
                 {
                     MessageBox.Show(Localization.Strings.TheTestEmailWasNotSentPleaseCheckTheLogFileForMoreDetails, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    Logger.Instance.Log(_eng.LastError, LogLevel.Error);
+                    Logger.Instance.Log(_eng.LastError, LogLevel.ERROR);
                 }
                 else
                 {

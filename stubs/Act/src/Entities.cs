@@ -1,0 +1,406 @@
+// Stand-in for the host CRM's entities and field descriptors, read from the JSON database file.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using Act.Framework.Contacts;
+using Act.Framework.Database;
+using Act.Framework.Entities;
+using Act.Framework.MutableEntities;
+using Act.Shared.Collections;
+using Newtonsoft.Json.Linq;
+
+namespace Act.Framework.Database
+{
+    public enum FieldDataType
+    {
+        Character,
+        Email,
+        Phone,
+        Number,
+        ShortDate,
+        LongDate,
+        Time
+    }
+}
+
+namespace Act.Framework.Entities
+{
+    public class Entity
+    {
+        public Entity(Guid id, JObject fields)
+        {
+            ID = id;
+            Fields = fields ?? new JObject();
+        }
+
+        public Guid ID { get; }
+
+        /// <summary>
+        /// Field values by display name.
+        /// </summary>
+        public JObject Fields { get; }
+
+        public string Name => (string)Fields["Name"] ?? "";
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}
+
+namespace Act.Framework.MutableEntities
+{
+    public class MutableEntityFieldDescriptor
+    {
+        public MutableEntityFieldDescriptor(string displayName, FieldDataType type)
+        {
+            DisplayName = displayName;
+            ACTFieldType = type;
+        }
+
+        public string DisplayName { get; }
+        public FieldDataType ACTFieldType { get; }
+
+        public object GetValue(Entity entity)
+        {
+            JToken value = entity?.Fields.Properties().FirstOrDefault(p => string.Equals(p.Name, DisplayName, StringComparison.OrdinalIgnoreCase))?.Value;
+            if (value == null || value.Type == JTokenType.Null)
+            {
+                return null;
+            }
+            if (ACTFieldType == FieldDataType.ShortDate || ACTFieldType == FieldDataType.LongDate || ACTFieldType == FieldDataType.Time)
+            {
+                return (DateTime)value;
+            }
+            return (string)value;
+        }
+
+        public override string ToString()
+        {
+            return DisplayName;
+        }
+    }
+
+    public abstract class EntityList<T> : List<T> where T : Entity
+    {
+        protected EntityList(IEnumerable<T> items) : base(items)
+        {
+        }
+    }
+}
+
+namespace Act.Shared.Collections
+{
+    public class SortCriteria
+    {
+        public SortCriteria(MutableEntityFieldDescriptor field, ListSortDirection direction)
+        {
+            Field = field;
+            Direction = direction;
+        }
+
+        public MutableEntityFieldDescriptor Field { get; }
+        public ListSortDirection Direction { get; }
+
+        /// <summary>
+        /// Orders entities by the first criterion's field.
+        /// </summary>
+        public static IEnumerable<T> Sort<T>(IEnumerable<T> items, SortCriteria[] criteria) where T : Entity
+        {
+            SortCriteria first = criteria?.FirstOrDefault();
+            if (first == null)
+            {
+                return items;
+            }
+            Func<T, string> key = e => first.Field.GetValue(e)?.ToString() ?? "";
+            return first.Direction == ListSortDirection.Ascending ? items.OrderBy(key) : items.OrderByDescending(key);
+        }
+    }
+}
+
+namespace Act.Framework.Contacts
+{
+    public class Contact : Entity
+    {
+        public Contact(Guid id, JObject fields) : base(id, fields)
+        {
+        }
+
+        public string FullName => string.Join(" ", new[] { (string)Fields["First Name"], (string)Fields["Last Name"] }.Where(s => !string.IsNullOrEmpty(s)));
+
+        /// <summary>
+        /// The contact's e-mail address, or null when it has none.
+        /// </summary>
+        public string ValidEmailAddress
+        {
+            get
+            {
+                string email = (string)Fields["E-mail"];
+                return string.IsNullOrWhiteSpace(email) ? null : email;
+            }
+        }
+
+        public override string ToString()
+        {
+            return FullName;
+        }
+    }
+
+    public class ContactList : EntityList<Contact>
+    {
+        public ContactList(IEnumerable<Contact> contacts) : base(contacts)
+        {
+        }
+    }
+
+    public class ContactFieldDescriptor : MutableEntityFieldDescriptor
+    {
+        public ContactFieldDescriptor(string displayName, FieldDataType type) : base(displayName, type)
+        {
+        }
+    }
+
+    public class ContactManager
+    {
+        private readonly ContactFieldDescriptor[] _fields;
+        private readonly List<Contact> _contacts;
+
+        public ContactManager(JObject fields, JArray contacts)
+        {
+            _fields = (fields ?? new JObject()).Properties().Select(p => new ContactFieldDescriptor(p.Name, (FieldDataType)Enum.Parse(typeof(FieldDataType), (string)p.Value))).ToArray();
+            _contacts = (contacts ?? new JArray()).Cast<JObject>().Select(c => new Contact((Guid)c["ID"], c)).ToList();
+        }
+
+        public Contact Find(Guid id)
+        {
+            return _contacts.FirstOrDefault(c => c.ID == id);
+        }
+
+        public ContactFieldDescriptor[] GetContactFieldDescriptors()
+        {
+            return _fields;
+        }
+
+        public MutableEntityFieldDescriptor[] GetMutableEntityFieldDescriptors()
+        {
+            return _fields;
+        }
+
+        /// <summary>
+        /// Finds a field by its display name; a name the database does not hold is refused.
+        /// </summary>
+        public ContactFieldDescriptor GetContactFieldDescriptor(string name, bool byDisplayName)
+        {
+            ContactFieldDescriptor field = _fields.FirstOrDefault(f => string.Equals(f.DisplayName, name?.Trim(), StringComparison.OrdinalIgnoreCase));
+            if (field == null)
+            {
+                throw new ArgumentException("Unknown contact field: " + name);
+            }
+            return field;
+        }
+
+        public ContactList GetContacts(SortCriteria[] sort)
+        {
+            return new ContactList(SortCriteria.Sort(_contacts, sort));
+        }
+
+        public ContactList GetContactsByID(SortCriteria[] sort, Guid[] ids)
+        {
+            return new ContactList(SortCriteria.Sort(_contacts.Where(c => ids.Contains(c.ID)), sort));
+        }
+    }
+}
+
+namespace Act.Framework.Groups
+{
+    public class Group : Entity
+    {
+        private readonly Func<ContactList> _contacts;
+
+        public Group(Guid id, JObject fields, Func<ContactList> contacts) : base(id, fields)
+        {
+            _contacts = contacts;
+        }
+
+        public ContactList GetContacts(SortCriteria[] sort)
+        {
+            return new ContactList(SortCriteria.Sort(_contacts(), sort));
+        }
+    }
+
+    public class GroupList : EntityList<Group>
+    {
+        public GroupList(IEnumerable<Group> groups) : base(groups)
+        {
+        }
+    }
+
+    public class GroupManager
+    {
+        private readonly List<Group> _groups;
+
+        public GroupManager(ContactManager contacts, JArray groups)
+        {
+            _groups = (groups ?? new JArray()).Cast<JObject>().Select(g => new Group((Guid)g["ID"], g, () => contacts.GetContactsByID(null, g["Contacts"].Select(c => (Guid)c).ToArray()))).ToList();
+        }
+
+        public MutableEntityFieldDescriptor GetFieldDescriptor(string name, bool byName)
+        {
+            return new MutableEntityFieldDescriptor("Name", FieldDataType.Character);
+        }
+
+        public GroupList GetGroups(SortCriteria[] sort)
+        {
+            return new GroupList(SortCriteria.Sort(_groups, sort));
+        }
+
+        public GroupList GetGroupsByID(SortCriteria[] sort, Guid[] ids)
+        {
+            return new GroupList(SortCriteria.Sort(_groups.Where(g => ids.Contains(g.ID)), sort));
+        }
+    }
+}
+
+namespace Act.Framework.Companies
+{
+    public class Company : Entity
+    {
+        private readonly Func<ContactList> _contacts;
+
+        public Company(Guid id, JObject fields, Func<ContactList> contacts) : base(id, fields)
+        {
+            _contacts = contacts;
+        }
+
+        public ContactList GetContacts(SortCriteria[] sort)
+        {
+            return new ContactList(SortCriteria.Sort(_contacts(), sort));
+        }
+    }
+
+    public class CompanyList : EntityList<Company>
+    {
+        public CompanyList(IEnumerable<Company> companies) : base(companies)
+        {
+        }
+    }
+
+    public class CompanyManager
+    {
+        private readonly List<Company> _companies;
+
+        public CompanyManager(ContactManager contacts, JArray companies)
+        {
+            _companies = (companies ?? new JArray()).Cast<JObject>().Select(c => new Company((Guid)c["ID"], c, () => contacts.GetContactsByID(null, c["Contacts"].Select(x => (Guid)x).ToArray()))).ToList();
+        }
+
+        public MutableEntityFieldDescriptor GetFieldDescriptor(string name, bool byName)
+        {
+            return new MutableEntityFieldDescriptor("Name", FieldDataType.Character);
+        }
+
+        public CompanyList GetCompanies(SortCriteria[] sort)
+        {
+            return new CompanyList(SortCriteria.Sort(_companies, sort));
+        }
+
+        public CompanyList GetCompaniesByID(SortCriteria[] sort, Guid[] ids)
+        {
+            return new CompanyList(SortCriteria.Sort(_companies.Where(c => ids.Contains(c.ID)), sort));
+        }
+    }
+}
+
+namespace Act.Framework.Opportunities
+{
+    public class Opportunity : Entity
+    {
+        public Opportunity(Guid id, JObject fields) : base(id, fields)
+        {
+        }
+    }
+
+    public class OpportunityFieldDescriptor : MutableEntityFieldDescriptor
+    {
+        public OpportunityFieldDescriptor(string displayName, FieldDataType type) : base(displayName, type)
+        {
+        }
+    }
+
+    /// <summary>
+    /// The stand-in's database holds no opportunities.
+    /// </summary>
+    public class OpportunityManager
+    {
+        public OpportunityFieldDescriptor[] GetOpportunityFieldDescriptors()
+        {
+            return new OpportunityFieldDescriptor[0];
+        }
+
+        public MutableEntityFieldDescriptor[] GetMutableEntityFieldDescriptors()
+        {
+            return new MutableEntityFieldDescriptor[0];
+        }
+    }
+}
+
+namespace Act.Framework.CustomEntities
+{
+    public class CustomSubEntity : Entity
+    {
+        public CustomSubEntity(Guid id, JObject fields, string entityName) : base(id, fields)
+        {
+            EntityName = entityName;
+        }
+
+        public string EntityName { get; }
+    }
+
+    public class CustomEntityDescriptor
+    {
+        public CustomEntityDescriptor(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+
+    public class CustomEntityFieldDescriptor : MutableEntityFieldDescriptor
+    {
+        public CustomEntityFieldDescriptor(string displayName, FieldDataType type) : base(displayName, type)
+        {
+        }
+    }
+
+    public class SubEntityManager<T> where T : CustomSubEntity
+    {
+        public MutableEntityFieldDescriptor[] GetMutableEntityFieldDescriptors()
+        {
+            return new MutableEntityFieldDescriptor[0];
+        }
+
+        public CustomEntityFieldDescriptor[] GetCustomEntityFieldDescriptors()
+        {
+            return new CustomEntityFieldDescriptor[0];
+        }
+    }
+
+    /// <summary>
+    /// The stand-in's database holds no custom entities: every name is refused.
+    /// </summary>
+    public class CustomEntityManager
+    {
+        public CustomEntityDescriptor GetEntityDescriptor(string name)
+        {
+            throw new ArgumentException("Unknown custom entity: " + name);
+        }
+
+        public SubEntityManager<T> GetSubEntityManager<T>(CustomEntityDescriptor descriptor) where T : CustomSubEntity
+        {
+            return new SubEntityManager<T>();
+        }
+    }
+}
