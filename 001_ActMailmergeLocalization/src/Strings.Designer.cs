@@ -398,6 +398,12 @@ namespace ActMailmerge.Localization {
             }
         }
         
+        public static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
         public static string FieldName {
             get {
                 return ResourceManager.GetString("FieldName", resourceCulture);
@@ -449,6 +455,24 @@ namespace ActMailmerge.Localization {
         public static string GenericMerge_OutputHtmlWithDownloadAndClose_Your_download_is_complete_ {
             get {
                 return ResourceManager.GetString("GenericMerge_OutputHtmlWithDownloadAndClose_Your_download_is_complete_", resourceCulture);
+            }
+        }
+        
+        public static string Global_AdtTemplateExtension {
+            get {
+                return ResourceManager.GetString("Global_AdtTemplateExtension", resourceCulture);
+            }
+        }
+        
+        public static string Global_Colon {
+            get {
+                return ResourceManager.GetString("Global_Colon", resourceCulture);
+            }
+        }
+        
+        public static string Global_LogConversion {
+            get {
+                return ResourceManager.GetString("Global_LogConversion", resourceCulture);
             }
         }
         

@@ -1,6 +1,5 @@
 using Act.Framework;
 using Act.Framework.SupplementalFiles;
-using Act.Framework.Workgroup;
 using Act.UI;
 using System;
 using System.IO;

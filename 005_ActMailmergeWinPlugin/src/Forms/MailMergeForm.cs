@@ -19,6 +19,10 @@ namespace ActMailmerge.Win.Plugin.Forms
         public Dictionary<string, List<string>>
                      TablesAndFields { get; set; }
 
+        private readonly string ActTemplatesDirectory;
+        private readonly ConfigItem _config;
+        private InsertMergeFieldForm _frm;
+
         public MailMergeForm(string ActTemplatesDirectory, ConfigItem config)
         {
             InitializeComponent();

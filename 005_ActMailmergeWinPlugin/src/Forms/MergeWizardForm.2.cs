@@ -43,7 +43,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             ContactCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_RequestDeliveryReceipt;
             FourthOptionCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Groups;
             FifthOptionCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Companies;
-            SelectionGroup.Text = LocalizationKeys.MergeError_CompanyDescriptorMustBeSelected;
+            ChoiceGroup.Text = LocalizationKeys.MergeError_CompanyDescriptorMustBeSelected;
             ReviewPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm_AddressSelection;
             DescriptionLabel.Text = LocalizationKeys.Mailmerge_MergeWizardForm_DocumentSelection;
             SenderGroup.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Address;
@@ -59,7 +59,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             ConfirmPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Preview;
             ConfirmPage.DescriptionText = LocalizationKeys.Mailmerge_MergeWizardForm_TemplatePath;
             SendPage.Text = LocalizationKeys.General_Preview;
-            FinishPage.Text = LocalizationKeys.General_Finish;
+            CompletionPage.Text = LocalizationKeys.General_Finish;
             SummaryLabel.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Summary;
             NextButton.Text = LocalizationKeys.General_Next;
             BackButton.Text = LocalizationKeys.General_Back;
@@ -140,13 +140,13 @@ namespace ActMailmerge.Win.Plugin.Forms
         {
             try
             {
-                var strResult = new MergeHelper(App.ActFramework, Helpers.PrimaryTempPath).PrepareMerge(InputEdit.Text,
-                    App.Options.BaseObjectTag);
+                var strResult = new MergeHelper(App.ActFramework, Helpers.TempFolder).PerformMergeToWord(InputEdit.Text,
+                    App.ApplicationState.CurrentContact.ID, FormSettings, DateTime.Now);
                 Editor.LoadDocument(strResult, DocumentFormat.OpenXml);
             }
             catch (Exception ex)
             {
-                App.Logger.AddLogEntry(string.Concat(LocalizationKeys.General_Error, ": ", ex.Message), LogLevel.Error);
+                Logger.Instance.Log(string.Concat(LocalizationKeys.General_Error, ": ", ex.Message), LogLevel.ERROR);
             }
         }
 
@@ -156,7 +156,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         /// </summary>
         void ContactTypSelectionChanged(object sender, EventArgs e)
         {
-            SelectionGroup.Enabled = FourthOptionCheck.Checked || FifthOptionCheck.Checked;
+            ChoiceGroup.Enabled = FourthOptionCheck.Checked || FifthOptionCheck.Checked;
             if (FourthOptionCheck.Checked)
             {
                 LoadGroups();

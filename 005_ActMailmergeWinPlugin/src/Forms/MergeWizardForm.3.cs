@@ -1,10 +1,7 @@
 using ActMailmerge.Core;
-using ActMailmerge.Core.Altairis.Utilities;
 using ActMailmerge.Core.Configuration;
-using ActMailmerge.Core.Helpers;
 using ActMailmerge.Core.OAuth;
 using ActMailmerge.Logging;
-using ActMailmerge.Properties;
 using ActMailmerge.Win.Plugin.Classes;
 using ActMailmerge.Win.Plugin.Enums;
 using Act.Framework;
@@ -201,13 +198,13 @@ namespace ActMailmerge.Win.Plugin.Forms
         private void _bg_DoWork(object sender, DoWorkEventArgs e)
         {
             //Path where file will be created
-            string path = Helpers.PrimaryTempPath;
+            string path = Helpers.TempFolder;
 
             //Create merge helper
             MergeHelper merge = new MergeHelper(App.ActFramework, path);
 
             //Assign destination variable
-            var destination = merge.GetTemplatesOrDefaultPath(InputEdit.Text);
+            var destination = InputEdit.Text;
 
             #region Create documents
             //Create email session
@@ -222,7 +219,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             else
             {
                 //Clear merge document
-                merge.Clear();
+                merge.InitializeForMerge2Document();
             }
 
             //Position of progress
@@ -238,7 +235,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 MergeWorker.ReportProgress(position);
 
                 //Merge contact into template
-                string mergedFilePath = merge.CreatePreview(InputEdit.Text, contact.ID);
+                string mergedFilePath = merge.PerformMergeToWord(InputEdit.Text, contact.ID, FormSettings, DateTime.Now);
 
                 //Show merged document in editor
                 if (MergeType == MergeType.Email && CompanyCheck.Checked)
@@ -252,7 +249,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 if (MergeType != MergeType.Word)
                 {
                     //Prepare merged document for sending
-                    merge.ExportAttachment(mergedFilePath);
+                    merge.ConvertToMht(mergedFilePath);
 
                     //Send email
                     SendEmailToContact(eng, contact, Path.GetFileNameWithoutExtension(destination), mergedFilePath);
@@ -260,14 +257,14 @@ namespace ActMailmerge.Win.Plugin.Forms
                 else
                 {
                     //Append merged document
-                    merge.AppendDocument(mergedFilePath, position);
+                    merge.AppendDocumentForMerge2Word(mergedFilePath, position);
 
                     //Record event
                     if (AttachmentCombo.SelectedIndex > 0)
                     {
                         // In Word merges a LetterSent history is recorded for every index above 0.
                         // The email path instead records EmailSent through RecordHistory.
-                        merge.RecordHistory(Path.GetFileNameWithoutExtension(destination), mergedFilePath, contact, new HistoryType(SystemHistoryType.LetterSent));
+                        merge.RecordLetterToHistory(Path.GetFileNameWithoutExtension(destination), mergedFilePath, contact, new HistoryType(SystemHistoryType.LetterSent), DateTime.Now);
                     }
                 }
             }
@@ -280,7 +277,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 // merge by the same user reuses one temp path in the primary temp folder.
                 string resultPath = Path.Combine(path, App.ActFramework.CurrentUser.ContactID.ToString());
 
-                merge.Save(resultPath);
+                merge.SaveDocumentForMerge2Word(resultPath);
 
                 // Result is set only for Word merges, and the completed handler calls ToString on
                 // it only in that case, so email merges never read a null Result.
@@ -311,25 +308,25 @@ namespace ActMailmerge.Win.Plugin.Forms
             {
                 // A contact without an address is skipped with a warning. No email is sent and no
                 // history is recorded for it.
-                Loggers.MailMerge.Log(StringResources.Merge_NoEmailAddress, LogLevel.Warning);
+                Logger.Instance.Log(StringResources.Merge_NoEmailAddress, LogLevel.WARNING);
                 return;
             }
 
-            Loggers.MailMerge.Log(StringResources.Merge_PreparingEmail + contact.EmailAddress);
+            Logger.Instance.Log(StringResources.Merge_PreparingEmail + contact.EmailAddress);
 
             //Refresh expired tokens when email is not sent by smtp
-            if (ConfigSetting.EmailOutputType != EmailType.Smtp && DateTime.Now.ToUniversalTime() > AuthTokens.ExpirationDate)
+            if (ConfigSetting.EmailType != EmailType.SMTP && DateTimeOffset.Now > AuthTokens.ExpiryTime)
             {
                 // The refreshed tokens replace AuthTokens before InitEmail runs again, so the
                 // email session logs in with the new tokens. SMTP output skips this because it
                 // uses no tokens.
-                AuthTokens = AuthManager.RefreshTokens(ConfigSetting.EmailOutputType, AuthTokens.RefreshToken);
+                AuthTokens = AuthManager.RefreshAndSaveTokens(ConfigSetting.EmailType, AuthTokens.RefreshToken);
 
                 //Log into email
-                InitEmail(eng);
+                eng = InitEmail(eng);
             }
 
-            Loggers.MailMerge.Log($"Sending to: {contact.EmailAddress}");
+            Logger.Instance.Log($"Sending to: {contact.EmailAddress}");
 
             //List of attachments
             List<string> attachments = new List<string>();
@@ -347,12 +344,12 @@ namespace ActMailmerge.Win.Plugin.Forms
             }
 
             //Send email
-            string sentFile = eng.SendEmailToContact(templateName, new List<string> { contact.EmailAddress }, bc, cc,
-                                                   SubjectEdit.Text, emailFile, false, "", ref body, attachments);
+            string sentFile = eng.SendEmailToContact(templateName, new List<string> { contact.EmailAddress }, cc, bc,
+                                                   SubjectEdit.Text, emailFile, false, "", out body, attachments);
 
-            // By this point body has been filled through the ref argument, and RecordHistory may
+            // By this point body has been filled through the out argument, and RecordHistory may
             // store it as history details.
-            Loggers.MailMerge.Log("Sent to: " + contact.EmailAddress);
+            Logger.Instance.Log("Sent to: " + contact.EmailAddress);
 
             //Assign file that was attached
             emailFile = Path.ChangeExtension(emailFile, ".pdf");
@@ -382,7 +379,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 // Index 0 returns before CreateHistory, so nothing is written for the contact.
                 case 0 :
 
-                    Loggers.MailMerge.Log("History is not recorded");
+                    Logger.Instance.Log("History is not recorded");
 
                     return;
                 case 1 :
@@ -418,7 +415,7 @@ namespace ActMailmerge.Win.Plugin.Forms
 
             // Start and end times are both DateTime.Now, and Update is needed to persist the
             // history record.
-            Loggers.MailMerge.Log("Recording event");
+            Logger.Instance.Log("Recording event");
 
             //Assign history type
             HistoryType type = new HistoryType(SystemHistoryType.EmailSent);
@@ -427,7 +424,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             App.ActFramework.Histories.CreateHistory(contact, Guid.Empty, type, false, DateTime.Now, DateTime.Now,
                                                      history, o, email).Update();
 
-            Loggers.MailMerge.Log("Event recorded");
+            Logger.Instance.Log("Event recorded");
         }
         #endregion
     }

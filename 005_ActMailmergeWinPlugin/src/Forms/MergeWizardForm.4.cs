@@ -5,53 +5,44 @@ namespace ActMailmerge.Win.Plugin.Forms
     using System.Windows.Forms;
     using ActMailmerge.Core;
     using ActMailmerge.Core.Configuration;
-    using ActMailmerge.Win.Core;
     using ActMailmerge.Win.Plugin.Classes;
     using DevExpress.XtraBars;
-    using DevExpress.XtraBars.Alerter;
     using DevExpress.XtraEditors;
     using DevExpress.XtraRichEdit;
-    using DevExpress.XtraRichEdit.Forms;
-    using DevExpress.XtraRichEdit.Layout;
-    using DevExpress.XtraRichEdit.Model;
     using DevExpress.XtraWizard;
     #endregion
 
     public partial class MergeWizardForm
     {
         /// <summary>
-        /// Builds a fresh engine from the default account and the saved config; the emailEngine
-        /// argument is not read. Throws when no mail server password is stored, so callers must be
-        /// ready to stop the wizard.
+        /// Builds a fresh engine from the saved settings and tokens of the current database and
+        /// user, as SettingsForm.LoadSMTPSettings does; the emailEngine argument is not read.
+        /// Throws when no settings are saved, so callers must be ready to stop the wizard.
         /// </summary>
         private EmailEngine InitEmail(EmailEngine emailEngine)
         {
-            // Account type starts as None; it is replaced from the config further down.
-            EmailEngine email = new EmailEngine(EmailAccountType.None, App.XActGlobals.EmailAccounts.DefaultMail.SmtpIPAddress, App.XActGlobals.EmailAccounts.DefaultMail.Email, Helpers.PrimaryTempPath);
-            ConfigSetting = null;
-            // Missing tokens become an empty OAuthTokens, so the account set below is the token
-            // e-mail, not the address the engine was built with.
-            AuthTokens = AuthManager.GetTokens() ?? new OAuthTokens();
-
-            ConfigManager configManager = new ConfigManager(Helpers.SecondaryTempPath, App.XActGlobals.EmailAccounts.DefaultMail.Email.ToString(), App.XActGlobals.EmailAccounts.DefaultMail.SmtpIPAddress);
-            // A missing config becomes an empty ConfigItem, so the null test below never fires and
-            // an unconfigured account is caught by the empty password instead.
-            ConfigSetting = configManager.LoadConfig() ?? new ConfigItem();
-            if (ConfigSetting == null || string.IsNullOrEmpty(ConfigSetting.GetMailServerPassword()))
+            ConfigManager configManager = new ConfigManager(Helpers.ConfigFolder, App.ActFramework.CurrentUser.ID.ToString(), App.ActFramework.CurrentDatabase);
+            ConfigSetting = configManager.LoadConfig();
+            if (ConfigSetting == null)
                 throw new Exception(StringResources.EMAIL_NOT_CONFIGURED);
 
-            email.SetMailServerPassword(ConfigSetting.GetMailServerPassword());
-            email.SetPort(ConfigSetting.GetPort());
-            email.SetEmailAccountType(ConfigSetting.EmailAccountType);
-            email.SetPassword(new ActMailmerge.Core.Configuration.AES().Decrypt(ConfigSetting.Password));
-            email.SetSmtpIPAddress(ConfigSetting.GetMailSmtpAddress());
-            email.SetSupportsHTML(ConfigSetting.GetSupportsHTML());
-            email.SetPopIPAddress(ConfigSetting.GetMailPopAddress());
-            email.SetEmailAccount(AuthTokens.Email);
+            // Missing tokens become an empty OAuthTokens; an SMTP account does not use them.
+            AuthTokens = AuthManager.LoadConfig() ?? new OAuthTokens();
 
-            email.SetOAuthTokens(AuthTokens);
-
-            email.SetFetchSentMails(ConfigSetting.GetFetchSentMails());
+            // EmailType and EmailAccountType number SMTP, Google and Microsoft alike.
+            EmailEngine email = new EmailEngine((EmailAccountType)ConfigSetting.EmailType, App.ActFramework.CurrentDatabase, App.ActFramework.CurrentUser.ID, Helpers.TempFolder)
+            {
+                EmailAddress = ConfigSetting.EmailAddress,
+                SMTPHost = ConfigSetting.SMTPServer,
+                SMTPPort = ConfigSetting.Port,
+                UseSSL = ConfigSetting.UseSSL,
+                UseTLS = ConfigSetting.UseTLS,
+                SMTPUsername = ConfigSetting.SMTPUsername,
+                SMTPPassword = new ActMailmerge.Core.Configuration.AES().Decrypt(ConfigSetting.SMTPPassword),
+                EmailFrom = ConfigSetting.FullName,
+                OAuthAccessToken = AuthTokens.AccessToken
+            };
+            email.ReloadSMTPSettings();
             return email;
         }
 

@@ -4,28 +4,18 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraWizard;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.UI;
 using DevExpress.XtraRichEdit.Design;
-using Localization;
-using Localization.Properties;
-using Act.UI.LookAndFeel;
-using Act.UI.Core.LookAndFeel;
 using ActMailmerge.Win.Plugin.Classes;
 using s = ActMailmerge.Win.Plugin.Classes.Helpers;
 using ActMailmerge.Win.Plugin.Enums;
 using DevExpress.XtraRichEdit.Commands;
-using DevExpress.XtraRichEdit.Model;
 using DevExpress.XtraRichEdit.API.Native;
 using ActMailmerge.Core.Configuration;
-using ActMailmerge.Logger;
-using ActMailmerge.Core.Helpers;
 using Act.UI;
 using ActMailmerge.Core.OAuth;
-using ActMailmerge.Core.Classes;
-using ActMailmerge.Core.Data;
 
 namespace ActMailmerge.Win.Plugin.Forms
 {
@@ -43,6 +33,11 @@ namespace ActMailmerge.Win.Plugin.Forms
         private BackgroundWorker MergeWorker = null;
         private Act.Framework.Contacts.ContactList Contacts;
         private ConfigItem ConfigSetting;
+
+        /// <summary>
+        /// The predefined forms of the saved settings, for the @FORM links of the template.
+        /// </summary>
+        private System.Collections.Generic.List<PredefinedFormSetting> FormSettings => ConfigSetting?.PredefinedFormSettings ?? new System.Collections.Generic.List<PredefinedFormSetting>();
 
         private string StoredText = string.Empty;
 
@@ -265,20 +260,16 @@ namespace ActMailmerge.Win.Plugin.Forms
             MergeType = mergeType;
 
             // Read before InitializeComponent, so App is set even if designer code or handlers it
-            // wires reach for it early. The cast assumes the host is an Act.UI.ActApplication; any
-            // other host throws InvalidCastException here, before any control exists.
-            App = (Act.UI.ActApplication)this.UIApplication;
+            // wires reach for it early.
+            App = ActApplication.Instance;
 
             InitializeComponent();
 
-            // GetSpeedyOptionId is called twice, once directly and once as the argument to
-            // GetSessionId. Both calls must return the same id for the session to match the option
-            // id passed alongside it. This runs after InitializeComponent, so the designer code
-            // cannot reach AuthManager.
-            AuthManager = new OAuthManager(Win.Plugin.Classes.Helpers.SecondaryTempPath, this.GetSpeedyOptionId(this.UIApplication), this.GetSessionId(this.GetSpeedyOptionId(this.UIApplication)));
-            // Applied last, after all designer controls exist, so the host look and feel reaches
-            // every created control.
-            this.SetLookAndFeel();
+            // The tokens and settings are those of the current database and user, as in
+            // SettingsForm. This runs after InitializeComponent, so the designer code cannot reach
+            // AuthManager.
+            AuthManager = new OAuthManager(Win.Plugin.Classes.Helpers.ConfigFolder, App.ActFramework.CurrentDatabase, App.ActFramework.CurrentUser.ID);
+            ConfigSetting = new ConfigManager(Win.Plugin.Classes.Helpers.ConfigFolder, App.ActFramework.CurrentUser.ID.ToString(), App.ActFramework.CurrentDatabase).LoadConfig();
         }
 
         #endregion
@@ -332,7 +323,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             AttachmentCombo.SelectedIndex = 0;
 
             // If we are performing a merge
-            if (MergeType == MergeType.Mailmerge)
+            if (MergeType == MergeType.Word)
             {
                 // For a document merge the list ends as: single document (0), separate printed
                 // documents (1). Code that reads SelectedIndex depends on this order.
@@ -357,7 +348,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         {
             // The review and confirm pages only apply to e-mail runs, so a document merge skips
             // them. Any MergeType other than Mailmerge leaves them visible.
-            if (MergeType == MergeType.Mailmerge)
+            if (MergeType == MergeType.Word)
             {
                 ReviewPage.Visible = false;
 

@@ -128,9 +128,9 @@ namespace ActMailmerge.Win.Plugin.Forms
                 rbSMTPEncTLS.Checked = config.UseTLS;
                 // Each assignment raises CheckedChanged, which selects the matching tab page. If
                 // no type matches, the designer default (SMTP) stays.
-                rbSMTP.Checked = config.EmailType == Core.Configuration.EmailType.smtp;
-                rbO365.Checked = config.EmailType == Core.Configuration.EmailType.office365;
-                rbGoogle.Checked = config.EmailType == Core.Configuration.EmailType.google;
+                rbSMTP.Checked = config.EmailType == Core.Configuration.EmailType.SMTP;
+                rbO365.Checked = config.EmailType == Core.Configuration.EmailType.Microsoft;
+                rbGoogle.Checked = config.EmailType == Core.Configuration.EmailType.Google;
             }
             catch (Exception ex)
             {
@@ -157,16 +157,17 @@ namespace ActMailmerge.Win.Plugin.Forms
                     SMTPPassword = (new Core.Configuration.AES()).Encrypt(tbSMTPPW.Text),
                     Port = (int)nudSMTPPort.Value,
                     UseSSL = rbSMTPEncSSL.Checked,
-                    UseTLS = rbSMTPEncTLS.Checked
+                    UseTLS = rbSMTPEncTLS.Checked,
+                    PredefinedFormSettings = config.PredefinedFormSettings
                 };
 
                 // If no type radio is checked, EmailType keeps the ConfigItem default.
                 if (rbSMTP.Checked)
-                    cfg.EmailType = Core.Configuration.EmailType.smtp;
+                    cfg.EmailType = Core.Configuration.EmailType.SMTP;
                 else if (rbGoogle.Checked)
-                    cfg.EmailType = Core.Configuration.EmailType.google;
+                    cfg.EmailType = Core.Configuration.EmailType.Google;
                 else if (rbO365.Checked)
-                    cfg.EmailType = Core.Configuration.EmailType.office365;
+                    cfg.EmailType = Core.Configuration.EmailType.Microsoft;
 
                 mgr.SaveConfig(cfg);
 
@@ -198,7 +199,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         private Core.EmailAccountType GetEmailType()
         {
             // SMTP is the fallback when neither OAuth radio is checked.
-            Core.EmailAccountType type = Core.EmailAccountType.SMTP;
+            Core.EmailAccountType type = Core.EmailAccountType.Smtp;
 
             if (rbGoogle.Checked)
             {
@@ -206,7 +207,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             }
             else if (rbO365.Checked)
             {
-                type = Core.EmailAccountType.Office365;
+                type = Core.EmailAccountType.Microsoft;
             }
 
             return type;
@@ -339,11 +340,11 @@ namespace ActMailmerge.Win.Plugin.Forms
 
             if (rbSMTP.Checked)
             {
-                _eng.EmailType = Core.EmailAccountType.SMTP;
+                _eng.EmailType = Core.EmailAccountType.Smtp;
             }
             else if (rbO365.Checked)
             {
-                _eng.EmailType = Core.EmailAccountType.Office365;
+                _eng.EmailType = Core.EmailAccountType.Microsoft;
             }
             else if (rbGoogle.Checked)
             {
@@ -408,7 +409,7 @@ namespace ActMailmerge.Win.Plugin.Forms
 
                         // A failed test is taken as a possibly stale token: refresh once, save it,
                         // and retry with the new tokens.
-                        var newTokens = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.office365, _tokens.RefreshToken);
+                        var newTokens = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.Microsoft, _tokens.RefreshToken);
                         if (newTokens == null)
                         {
                             MessageBox.Show(Localization.Strings.AuthortizationTokensCouldNotBeRefreshedPleaseReAuthorizeAndTryAgain, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -424,7 +425,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                     // the loop runs again with the new token.
                     if (DateTimeOffset.Now > _tokens.ExpiryTime)
                     {
-                        var newTokens2 = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.office365, _tokens.RefreshToken);
+                        var newTokens2 = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.Microsoft, _tokens.RefreshToken);
                         if (newTokens2 == null)
                         {
                             MessageBox.Show(Localization.Strings.AuthortizationTokensCouldNotBeRefreshedPleaseReAuthorizeAndTryAgain, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -471,7 +472,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             // than once. Removing a handler that is not attached does nothing.
             _oauthManager.OnOAuthCompleted -= _oauthManager_OnOAuthCompleted;
             _oauthManager.OnOAuthCompleted += _oauthManager_OnOAuthCompleted;
-            _oauthManager.StartOAuth(Core.Configuration.EmailType.google);
+            _oauthManager.StartOAuth(Core.Configuration.EmailType.Google);
         }
 
         /// <summary>
@@ -486,7 +487,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             ShowOfficeAuthProgress();
             _oauthManager.OnOAuthCompleted -= _oauthManager_OnOAuthCompleted;
             _oauthManager.OnOAuthCompleted += _oauthManager_OnOAuthCompleted;
-            _oauthManager.StartOAuth(Core.Configuration.EmailType.office365);
+            _oauthManager.StartOAuth(Core.Configuration.EmailType.Microsoft);
         }
 
         /// <summary>
@@ -562,7 +563,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                     // the user back to sign in.
                     if (DateTimeOffset.Now > _tokens.ExpiryTime)
                     {
-                        var newTokens2 = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.google, _tokens.RefreshToken);
+                        var newTokens2 = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.Google, _tokens.RefreshToken);
                         if (newTokens2 == null)
                         {
                             MessageBox.Show(Localization.Strings.OAuthTokenCouldNotBeRefreshedPleaseClickTheSignInButtonToLogInToYourAccountAndTryAgain, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);

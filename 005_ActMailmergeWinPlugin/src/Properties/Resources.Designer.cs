@@ -47,6 +47,30 @@ namespace ActMailmerge.Win.Plugin.Properties {
             }
         }
         
+        internal static string lblAsSeparatePrintedDoc_Text {
+            get {
+                return ResourceManager.GetString("lblAsSeparatePrintedDoc_Text", resourceCulture);
+            }
+        }
+        
+        internal static string lblAsSingleDoc_Text {
+            get {
+                return ResourceManager.GetString("lblAsSingleDoc_Text", resourceCulture);
+            }
+        }
+        
+        internal static string lblCreateEmails_Text {
+            get {
+                return ResourceManager.GetString("lblCreateEmails_Text", resourceCulture);
+            }
+        }
+        
+        internal static string lblSendEmails_Text {
+            get {
+                return ResourceManager.GetString("lblSendEmails_Text", resourceCulture);
+            }
+        }
+        
         internal static DevExpress.Utils.Svg.SvgImage Mail {
             get {
                 object obj = ResourceManager.GetObject("Mail", resourceCulture);

@@ -130,6 +130,8 @@ namespace Act.Framework.Contacts
 
         public string FullName => string.Join(" ", new[] { (string)Fields["First Name"], (string)Fields["Last Name"] }.Where(s => !string.IsNullOrEmpty(s)));
 
+        public string EmailAddress => (string)Fields["E-mail"];
+
         /// <summary>
         /// The contact's e-mail address, or null when it has none.
         /// </summary>

@@ -63,7 +63,7 @@ namespace Mailmerge4Act.Plugin
 
         private void PerformConversion()
         {
-            MergeHelper helper = new MergeHelper(_actApplication.ActFramework, Helpers.PrimaryTempPath);
+            MergeHelper helper = new MergeHelper(_actApplication.ActFramework, Helpers.TempFolder);
             string templatesFolder = helper.GetSupplementalFolder(Act.Framework.SupplementalFiles.SupplementalType.Templates);
             ProcessAdtFiles(templatesFolder, helper);
         }

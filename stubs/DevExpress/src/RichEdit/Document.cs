@@ -72,6 +72,12 @@ namespace DevExpress.XtraRichEdit.API.Native
         public ParagraphCollection Paragraphs => new ParagraphCollection(this);
         public BookmarkCollection Bookmarks => new BookmarkCollection(this);
         public HyperlinkCollection Hyperlinks => new HyperlinkCollection(this);
+        public DocumentPosition CaretPosition { get; set; } = new DocumentPosition(0);
+
+        /// <summary>
+        /// Raised when the content changes.
+        /// </summary>
+        internal event EventHandler Changed;
 
         public void BeginUpdate()
         {
@@ -198,6 +204,7 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal void InsertNodes(int position, IList<Node> nodes)
         {
             Nodes.InsertRange(position, nodes);
+            Changed?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -211,6 +218,7 @@ namespace DevExpress.XtraRichEdit.API.Native
             {
                 bookmark.Anchor = Nodes[Math.Min(start, Nodes.Count - 1)];
             }
+            Changed?.Invoke(this, EventArgs.Empty);
         }
 
         internal Document Clone()
@@ -477,6 +485,18 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal static string Code(string uri, string toolTip)
         {
             return " HYPERLINK \"" + uri + "\"" + (string.IsNullOrEmpty(toolTip) ? "" : " \\o \"" + toolTip + "\"") + " ";
+        }
+
+        /// <summary>
+        /// Turns the range's text into the result of a new link.
+        /// </summary>
+        public Hyperlink Create(DocumentRange range)
+        {
+            string text = _document.GetText(range);
+            _document.Delete(range);
+            Field field = _document.Fields.Create(range.Start, Code("", ""));
+            _document.InsertText(field.ResultRange.Start, text);
+            return new Hyperlink(_document, field);
         }
 
         public IEnumerator<Hyperlink> GetEnumerator()
