@@ -88,7 +88,7 @@ namespace ActMailmerge.Tests
                 {
                     string letter = helper.PerformGenericMergeToWord("Letter", TestDatabase.AnnId, new List<PredefinedFormSetting>(), ClientNow);
                     helper.ConvertToMht(letter);
-                    var engine = new EmailEngine(EmailAccountType.Smtp, "TestDb", TestDatabase.UserId, tempFolder)
+                    var engine = new EmailEngine(EmailAccountType.Smtp, db.Name, TestDatabase.UserId, tempFolder)
                     {
                         EmailFrom = "Mia Owner",
                         EmailAddress = "mia@example.test",

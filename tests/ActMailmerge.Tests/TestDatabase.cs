@@ -27,7 +27,7 @@ namespace ActMailmerge.Tests
             Directory.CreateDirectory(Path.Combine(Folder, "Templates"));
             File.WriteAllText(DatabaseFile, new JObject
             {
-                ["Database"] = "TestDb",
+                ["Database"] = Name,
                 ["User"] = new JObject { ["ID"] = UserId, ["ContactID"] = MyContactId, ["Role"] = "Administrator" },
                 ["Preferences"] = new JObject { ["GENERAL/NEWMAILMERGE"] = true },
                 ["ContactFields"] = new JObject { ["First Name"] = "Character", ["Last Name"] = "Character", ["Address 2"] = "Character", ["E-mail"] = "Email" },
@@ -45,9 +45,14 @@ namespace ActMailmerge.Tests
         }
 
         public string Folder { get; }
+
+        /// <summary>
+        /// A name of its own, so the add-in's settings of one test are not those of another.
+        /// </summary>
+        public string Name { get; } = "TestDb" + Guid.NewGuid().ToString("N");
         public string DatabaseFile => Path.Combine(Folder, "TestDb.json");
         public string TemplatesFolder => Path.Combine(Folder, "Templates");
-        public string HistoriesFile => Path.Combine(Folder, "TestDb.histories.txt");
+        public string HistoriesFile => Path.Combine(Folder, Name + ".histories.txt");
         public ActFramework Framework { get; }
 
         /// <summary>

@@ -232,6 +232,15 @@ namespace DevExpress.XtraEditors
         public RepositoryItemSpinEdit Properties { get; }
         public object MenuManager { get; set; }
 
+        /// <summary>
+        /// A value outside the minimum and maximum is brought to the nearer of the two.
+        /// </summary>
+        public new decimal Value
+        {
+            get { return base.Value; }
+            set { base.Value = Math.Min(Maximum, Math.Max(Minimum, value)); }
+        }
+
         public object EditValue
         {
             get { return Value; }
