@@ -18,7 +18,9 @@ namespace ActMailmerge.Tests
     internal sealed class Dialogs : IDisposable
     {
         private readonly Queue<Action<Form>> _answers;
+        private readonly Dictionary<Form, Action<Form>> _held = new Dictionary<Form, Action<Form>>();
         private readonly HashSet<Form> _seen = new HashSet<Form>();
+        private Form _newest;
         private readonly Timer _timer = new Timer { Interval = 200 };
 
         public Dialogs(params Action<Form>[] answers)
@@ -36,32 +38,66 @@ namespace ActMailmerge.Tests
         public Exception Error { get; private set; }
         public int Unanswered => _answers.Count;
 
+        /// <summary>
+        /// Answers the newest modal window once it has stayed the newest for a tick, so a window
+        /// that opens another as it is shown is answered after that one.
+        /// </summary>
         private void Answer()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !_seen.Contains(f)).ToList())
+            Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (form != _newest || form == null || _seen.Contains(form))
             {
-                _seen.Add(form);
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null)
-                {
-                    Messages.Add((string)text.GetValue(form));
-                }
-                // Answered from a posted message, not within the tick: a window the answer opens
-                // is then answered by a later tick.
-                Action<Form> answer = _answers.Count > 0 ? _answers.Dequeue() : f => f.Close();
-                form.BeginInvoke((Action)(() =>
-                {
-                    try
-                    {
-                        answer(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        Error = Error ?? ex;
-                        form.Close();
-                    }
-                }));
+                _newest = form;
+                return;
             }
+            _seen.Add(form);
+            FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            if (text != null)
+            {
+                Messages.Add((string)text.GetValue(form));
+            }
+            // Answered from a posted message, not within the tick: a window the answer opens is
+            // then answered by a later tick.
+            if (!_held.TryGetValue(form, out Action<Form> answer))
+            {
+                answer = _answers.Count > 0 ? _answers.Dequeue() : f => f.Close();
+            }
+            form.BeginInvoke((Action)(() =>
+            {
+                try
+                {
+                    answer(form);
+                }
+                catch (NotReadyException)
+                {
+                    _seen.Remove(form);
+                    _held[form] = answer;
+                }
+                catch (Exception ex)
+                {
+                    Error = Error ?? ex;
+                    form.Close();
+                }
+            }));
+        }
+
+        /// <summary>
+        /// An answer that waits, as the window's answer, until the condition holds.
+        /// </summary>
+        public static Action<Form> When(Func<bool> ready, Action<Form> answer)
+        {
+            return form =>
+            {
+                if (!ready())
+                {
+                    throw new NotReadyException();
+                }
+                answer(form);
+            };
+        }
+
+        private class NotReadyException : Exception
+        {
         }
 
         public static IEnumerable<T> All<T>(Control parent) where T : Control
