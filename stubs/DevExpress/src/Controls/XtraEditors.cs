@@ -152,9 +152,27 @@ namespace DevExpress.XtraEditors
         Vertical
     }
 
+    /// <summary>
+    /// Sizes itself to its text, or with the vertical mode wraps it in its given width.
+    /// </summary>
     public class LabelControl : Label
     {
-        public LabelAutoSizeMode AutoSizeMode { get; set; }
+        private LabelAutoSizeMode _autoSizeMode;
+
+        public LabelControl()
+        {
+            AutoSize = true;
+        }
+
+        public LabelAutoSizeMode AutoSizeMode
+        {
+            get { return _autoSizeMode; }
+            set
+            {
+                _autoSizeMode = value;
+                AutoSize = value != LabelAutoSizeMode.Vertical && value != LabelAutoSizeMode.None;
+            }
+        }
     }
 
     public class SimpleButton : Button
