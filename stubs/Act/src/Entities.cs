@@ -215,20 +215,56 @@ namespace Act.Framework.Contacts
     }
 }
 
-namespace Act.Framework.Groups
+namespace Act.Framework.Entities
 {
-    public class Group : Entity
+    /// <summary>
+    /// An entity that holds contacts of the database, such as a group or a company.
+    /// </summary>
+    public abstract class ContactSet : Entity
     {
         private readonly Func<ContactList> _contacts;
 
-        public Group(Guid id, JObject fields, Func<ContactList> contacts) : base(id, fields)
+        protected ContactSet(Guid id, JObject fields, ContactManager contacts) : base(id, fields)
         {
-            _contacts = contacts;
+            _contacts = () => contacts.GetContactsByID(null, fields["Contacts"].Select(c => (Guid)c).ToArray());
         }
 
         public ContactList GetContacts(SortCriteria[] sort)
         {
             return new ContactList(SortCriteria.Sort(_contacts(), sort));
+        }
+    }
+
+    /// <summary>
+    /// The groups or companies of the database, each listed with its "Name".
+    /// </summary>
+    public abstract class ContactSetManager<T> where T : ContactSet
+    {
+        private readonly List<T> _sets;
+
+        protected ContactSetManager(JArray sets, Func<JObject, T> create)
+        {
+            _sets = (sets ?? new JArray()).Cast<JObject>().Select(create).ToList();
+        }
+
+        public MutableEntityFieldDescriptor GetFieldDescriptor(string name, bool byName)
+        {
+            return new MutableEntityFieldDescriptor("Name", FieldDataType.Character);
+        }
+
+        protected IEnumerable<T> Sets(SortCriteria[] sort, Guid[] ids = null)
+        {
+            return SortCriteria.Sort(_sets.Where(s => ids == null || ids.Contains(s.ID)), sort);
+        }
+    }
+}
+
+namespace Act.Framework.Groups
+{
+    public class Group : ContactSet
+    {
+        public Group(Guid id, JObject fields, ContactManager contacts) : base(id, fields, contacts)
+        {
         }
     }
 
@@ -239,46 +275,30 @@ namespace Act.Framework.Groups
         }
     }
 
-    public class GroupManager
+    public class GroupManager : ContactSetManager<Group>
     {
-        private readonly List<Group> _groups;
-
-        public GroupManager(ContactManager contacts, JArray groups)
+        public GroupManager(ContactManager contacts, JArray groups) : base(groups, g => new Group((Guid)g["ID"], g, contacts))
         {
-            _groups = (groups ?? new JArray()).Cast<JObject>().Select(g => new Group((Guid)g["ID"], g, () => contacts.GetContactsByID(null, g["Contacts"].Select(c => (Guid)c).ToArray()))).ToList();
-        }
-
-        public MutableEntityFieldDescriptor GetFieldDescriptor(string name, bool byName)
-        {
-            return new MutableEntityFieldDescriptor("Name", FieldDataType.Character);
         }
 
         public GroupList GetGroups(SortCriteria[] sort)
         {
-            return new GroupList(SortCriteria.Sort(_groups, sort));
+            return new GroupList(Sets(sort));
         }
 
         public GroupList GetGroupsByID(SortCriteria[] sort, Guid[] ids)
         {
-            return new GroupList(SortCriteria.Sort(_groups.Where(g => ids.Contains(g.ID)), sort));
+            return new GroupList(Sets(sort, ids));
         }
     }
 }
 
 namespace Act.Framework.Companies
 {
-    public class Company : Entity
+    public class Company : ContactSet
     {
-        private readonly Func<ContactList> _contacts;
-
-        public Company(Guid id, JObject fields, Func<ContactList> contacts) : base(id, fields)
+        public Company(Guid id, JObject fields, ContactManager contacts) : base(id, fields, contacts)
         {
-            _contacts = contacts;
-        }
-
-        public ContactList GetContacts(SortCriteria[] sort)
-        {
-            return new ContactList(SortCriteria.Sort(_contacts(), sort));
         }
     }
 
@@ -289,28 +309,20 @@ namespace Act.Framework.Companies
         }
     }
 
-    public class CompanyManager
+    public class CompanyManager : ContactSetManager<Company>
     {
-        private readonly List<Company> _companies;
-
-        public CompanyManager(ContactManager contacts, JArray companies)
+        public CompanyManager(ContactManager contacts, JArray companies) : base(companies, c => new Company((Guid)c["ID"], c, contacts))
         {
-            _companies = (companies ?? new JArray()).Cast<JObject>().Select(c => new Company((Guid)c["ID"], c, () => contacts.GetContactsByID(null, c["Contacts"].Select(x => (Guid)x).ToArray()))).ToList();
-        }
-
-        public MutableEntityFieldDescriptor GetFieldDescriptor(string name, bool byName)
-        {
-            return new MutableEntityFieldDescriptor("Name", FieldDataType.Character);
         }
 
         public CompanyList GetCompanies(SortCriteria[] sort)
         {
-            return new CompanyList(SortCriteria.Sort(_companies, sort));
+            return new CompanyList(Sets(sort));
         }
 
         public CompanyList GetCompaniesByID(SortCriteria[] sort, Guid[] ids)
         {
-            return new CompanyList(SortCriteria.Sort(_companies.Where(c => ids.Contains(c.ID)), sort));
+            return new CompanyList(Sets(sort, ids));
         }
     }
 }
