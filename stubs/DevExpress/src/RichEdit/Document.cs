@@ -92,11 +92,6 @@ namespace DevExpress.XtraRichEdit.API.Native
             return new DocumentRange(this, start.Position, start.Position + length);
         }
 
-        public DocumentPosition CreatePosition(int position)
-        {
-            return new DocumentPosition(position);
-        }
-
         /// <summary>
         /// The text of the range: paragraph marks as line breaks, field codes only where the range
         /// starts inside the same code.
@@ -360,9 +355,6 @@ namespace DevExpress.XtraRichEdit.API.Native
             }
         }
 
-        public int Count => _paragraphs.Count;
-        public Paragraph this[int index] => _paragraphs[index];
-
         public Paragraph Get(DocumentPosition position)
         {
             return _paragraphs.FirstOrDefault(p => position.Position < p.Range.End.Position) ?? _paragraphs.Last();
@@ -443,7 +435,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         }
 
         public Field Field { get; }
-        public DocumentRange Range => Field.ResultRange;
 
         public string NavigateUri
         {
@@ -478,9 +469,6 @@ namespace DevExpress.XtraRichEdit.API.Native
             _document = document;
             _links = document.Fields.Where(f => document.GetText(f.CodeRange).TrimStart().StartsWith("HYPERLINK", StringComparison.OrdinalIgnoreCase)).Select(f => new Hyperlink(document, f)).ToList();
         }
-
-        public int Count => _links.Count;
-        public Hyperlink this[int index] => _links[index];
 
         internal static string Code(string uri, string toolTip)
         {
