@@ -464,9 +464,10 @@ namespace ActMailmerge.Win.Plugin
         {
             try
             {
-                // Removes only this add-in's entries, all of which end in "2"; a failure here is
-                // swallowed so logoff is never blocked.
+                // Removes only this add-in's entries: those ending in "2" and the predefined forms
+                // entry; a failure here is swallowed so logoff is never blocked.
                 CleanupWriteMenu("2");
+                RemoveMenuItem("act-ui://com.act/application/menu/write/predefinedForms");
             }
             catch { }
         }

@@ -152,6 +152,7 @@ namespace ActMailmerge.Tests
                 session.Host.LogOff();
                 Assert.Null(session.MenuItem("letter2"));
                 Assert.Null(session.MenuItem("mailmerge2/word"));
+                Assert.Null(session.MenuItem("predefinedForms"));
 
                 session.Host.LogOn();
                 Assert.NotNull(session.MenuItem("letter2"));
