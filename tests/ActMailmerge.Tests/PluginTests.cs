@@ -78,7 +78,7 @@ namespace ActMailmerge.Tests
         {
             int port = TestDatabase.FreePort();
             using (var session = new HostSession())
-            using (var smtp = TestDatabase.StartSmtpServer(port, Path.Combine(session.Db.Folder, "mail")))
+            using (var smtp = TestDatabase.StartSmtpServer(port, Path.Combine(session.Db.Folder, "mail"), "secret"))
             {
                 try
                 {
@@ -90,10 +90,14 @@ namespace ActMailmerge.Tests
                         Dialogs.Find<NumericUpDown>(form, "nudSMTPPort").Value = TestDatabase.FreePort();
                         Dialogs.Click(Strings.EmailSettings_LoadStrings_Test_Connection)(form);
                         Dialogs.Find<NumericUpDown>(form, "nudSMTPPort").Value = port;
+                        Dialogs.Find<TextBox>(form, "tbSMTPUser").Text = "mia";
+                        Dialogs.Find<TextBox>(form, "tbSMTPPW").Text = "wrong";
+                        Dialogs.Click(Strings.EmailSettings_LoadStrings_Test_Connection)(form);
+                        Dialogs.Find<TextBox>(form, "tbSMTPPW").Text = "secret";
                         Dialogs.Click(Strings.EmailSettings_LoadStrings_Test_Connection)(form);
                         Dialogs.Click(Strings.CAPTION_SAVE)(form);
                     });
-                    Assert.Equal(new[] { Strings.UnableToConnectToTheSMTPServer, Strings.EmailSettings_btnTestGoogle_Click_Test_successful_ }, dialogs.Messages);
+                    Assert.Equal(new[] { Strings.UnableToConnectToTheSMTPServer, Strings.InvalidUsernameAndOrPassword, Strings.EmailSettings_btnTestGoogle_Click_Test_successful_ }, dialogs.Messages);
                     Assert.Single(Directory.GetFiles(Path.Combine(session.Db.Folder, "mail", "new")));
 
                     session.Click("emailsettings2", form =>

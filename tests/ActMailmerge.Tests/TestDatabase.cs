@@ -105,11 +105,17 @@ namespace ActMailmerge.Tests
         }
 
         /// <summary>
-        /// Starts Debian's aiosmtpd on loopback, keeping each message it receives in a Maildir.
+        /// Starts Debian's aiosmtpd on loopback, keeping each message it receives in a Maildir; with
+        /// a password, it takes mail only after a login as "mia" with that password.
         /// </summary>
-        public static Process StartSmtpServer(int port, string maildir)
+        public static Process StartSmtpServer(int port, string maildir, string password = null)
         {
-            Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"-m aiosmtpd -n -l 127.0.0.1:{port} -c aiosmtpd.handlers.Mailbox {maildir}") { UseShellExecute = false });
+            string arguments = password == null
+                ? $"-m aiosmtpd -n -l 127.0.0.1:{port} -c aiosmtpd.handlers.Mailbox {maildir}"
+                : "-c \"import sys, time; from aiosmtpd.controller import Controller; from aiosmtpd.handlers import Mailbox; from aiosmtpd.smtp import AuthResult; "
+                    + "Controller(Mailbox(sys.argv[2]), hostname='127.0.0.1', port=int(sys.argv[1]), auth_require_tls=False, auth_required=True, "
+                    + $"authenticator=lambda *a: AuthResult(success=(a[4].login, a[4].password) == (b'mia', sys.argv[3].encode()), handled=False)).start(); time.sleep(600)\" {port} {maildir} {password}";
+            Process server = Process.Start(new ProcessStartInfo("/usr/bin/python3", arguments) { UseShellExecute = false });
             for (int i = 0; i < 100; i++)
             {
                 try

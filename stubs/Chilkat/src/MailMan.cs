@@ -28,6 +28,9 @@ namespace Chilkat
             return false;
         }
 
+        /// <summary>
+        /// Connects and disconnects, without logging in.
+        /// </summary>
         public bool VerifySmtpConnection()
         {
             return Run(client => { });
@@ -35,13 +38,31 @@ namespace Chilkat
 
         public bool SendEmail(Email email)
         {
-            return Run(client => client.Send(email.ToMimeMessage()));
+            return Run(client =>
+            {
+                LogIn(client);
+                client.Send(email.ToMimeMessage());
+            });
         }
 
         /// <summary>
-        /// Connects (SSL, STARTTLS or neither), logs in when a user name is set (with the OAuth2
-        /// token where there is one), runs the work and disconnects; a failure is kept in
-        /// LastErrorXml.
+        /// Logs in when a user name is set, with the OAuth2 token where there is one.
+        /// </summary>
+        private void LogIn(SmtpClient client)
+        {
+            if (!string.IsNullOrEmpty(OAuth2AccessToken))
+            {
+                client.Authenticate(new SaslMechanismOAuth2(SmtpUsername, OAuth2AccessToken));
+            }
+            else if (!string.IsNullOrEmpty(SmtpUsername))
+            {
+                client.Authenticate(SmtpUsername, SmtpPassword ?? "");
+            }
+        }
+
+        /// <summary>
+        /// Connects (SSL, STARTTLS or neither), runs the work and disconnects; a failure is kept
+        /// in LastErrorXml.
         /// </summary>
         private bool Run(Action<SmtpClient> work)
         {
@@ -50,14 +71,6 @@ namespace Chilkat
                 using (var client = new SmtpClient())
                 {
                     client.Connect(SmtpHost, SmtpPort, SmtpSsl ? SecureSocketOptions.SslOnConnect : StartTLS ? SecureSocketOptions.StartTls : SecureSocketOptions.None);
-                    if (!string.IsNullOrEmpty(OAuth2AccessToken))
-                    {
-                        client.Authenticate(new SaslMechanismOAuth2(SmtpUsername, OAuth2AccessToken));
-                    }
-                    else if (!string.IsNullOrEmpty(SmtpUsername))
-                    {
-                        client.Authenticate(SmtpUsername, SmtpPassword ?? "");
-                    }
                     work(client);
                     client.Disconnect(true);
                 }
