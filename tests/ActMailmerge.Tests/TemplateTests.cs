@@ -33,7 +33,7 @@ namespace ActMailmerge.Tests
                     Dialogs.Find<ComboBoxEdit>(insert, "cbTables").SelectedItem = "CONTACT";
                     Dialogs.Find<ListBoxControl>(insert, "lbFields").SelectedItem = "First Name";
                     Dialogs.Click(Strings.Insert)(insert);
-                    document.CaretPosition = new DocumentPosition(document.Range.End.ToInt() - 1);
+                    document.CaretPosition = document.AppendText("").End;
                     Dialogs.Find<ComboBoxEdit>(insert, "cbTables").SelectedItem = "@FORM";
                     Dialogs.Find<ListBoxControl>(insert, "lbFields").SelectedItem = "Survey";
                     Dialogs.Click(Strings.Insert)(insert);

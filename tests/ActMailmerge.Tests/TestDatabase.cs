@@ -74,7 +74,7 @@ namespace ActMailmerge.Tests
                         int close = part.IndexOf('}');
                         if (close >= 0)
                         {
-                            Field field = document.Fields.Create(new DocumentPosition(document.Range.End.ToInt() - 1), part.Substring(0, close));
+                            Field field = document.Fields.Create(document.AppendText("").End, part.Substring(0, close));
                             document.InsertText(field.ResultRange.Start, "x");
                         }
                         document.AppendText(part.Substring(close + 1));

@@ -17,7 +17,6 @@ namespace Act.Framework.Database
         Character,
         Email,
         Phone,
-        Number,
         ShortDate,
         LongDate,
         Time
@@ -374,12 +373,6 @@ namespace Act.Framework.CustomEntities
 
     public class CustomEntityDescriptor
     {
-        public CustomEntityDescriptor(string name)
-        {
-            Name = name;
-        }
-
-        public string Name { get; }
     }
 
     public class CustomEntityFieldDescriptor : MutableEntityFieldDescriptor

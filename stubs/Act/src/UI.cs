@@ -142,8 +142,7 @@ namespace Act.UI.Core
     {
         public enum ItemDisplayStyle
         {
-            DisplayTextOnly,
-            DisplayImageAndText
+            DisplayTextOnly
         }
 
         public CommandBarControl(string text, string commandUrn)

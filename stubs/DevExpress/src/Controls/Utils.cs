@@ -6,7 +6,6 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean
     {
-        Default,
         True,
         False
     }
@@ -41,20 +40,13 @@ namespace DevExpress.Utils
 namespace DevExpress.Utils.Svg
 {
     /// <summary>
-    /// An SVG image kept as its bytes; the stand-in draws no SVG.
+    /// An SVG image read from a resource; the stand-in draws no SVG.
     /// </summary>
     public class SvgImage
     {
         public SvgImage(Stream stream)
         {
-            using (var copy = new MemoryStream())
-            {
-                stream.CopyTo(copy);
-                Data = copy.ToArray();
-            }
         }
-
-        public byte[] Data { get; }
     }
 }
 
@@ -62,8 +54,6 @@ namespace DevExpress.Utils.Animation
 {
     public enum WaitingAnimatorType
     {
-        Default,
-        Ring,
-        Line
+        Ring
     }
 }

@@ -13,7 +13,6 @@ namespace DevExpress.XtraBars
 {
     public enum PopupShowMode
     {
-        Default,
         Classic
     }
 
@@ -76,24 +75,16 @@ namespace DevExpress.XtraBars.Ribbon
 {
     public enum RibbonControlStyle
     {
-        Default,
-        Office2007,
-        Office2010,
-        Office2013,
-        Office2019
+        Office2013
     }
 
     public enum ShowPageHeadersMode
     {
-        Default,
-        Show,
         Hide
     }
 
     public enum ShowPageKeyTipsMode
     {
-        Default,
-        Show,
         Hide
     }
 
@@ -129,7 +120,6 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonPageGroup : Component
     {
         public string Name { get; set; }
-        public string Text { get; set; }
         public List<BarItem> ItemLinks { get; } = new List<BarItem>();
     }
 

@@ -19,8 +19,7 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum ButtonPredefines
     {
-        Combo,
-        Ellipsis
+        Combo
     }
 
     public class EditorButton
@@ -146,14 +145,13 @@ namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode
     {
-        Default,
         None,
-        Horizontal,
         Vertical
     }
 
     /// <summary>
-    /// Sizes itself to its text, or with the vertical mode wraps it in its given width.
+    /// Sizes itself to its text, or with the vertical mode keeps its width and grows in height
+    /// to show all of its wrapped text.
     /// </summary>
     public class LabelControl : Label
     {
@@ -198,13 +196,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemTextEdit Properties { get; }
-        public object MenuManager { get; set; }
-
-        public object EditValue
-        {
-            get { return Text; }
-            set { Text = value?.ToString(); }
-        }
     }
 
     /// <summary>
@@ -248,7 +239,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemSpinEdit Properties { get; }
-        public object MenuManager { get; set; }
 
         /// <summary>
         /// A value outside the minimum and maximum is brought to the nearer of the two.
@@ -275,7 +265,6 @@ namespace DevExpress.XtraEditors
         }
 
         public RepositoryItemComboBox Properties { get; }
-        public object MenuManager { get; set; }
     }
 
     public class ListBoxControl : ListBox

@@ -82,7 +82,6 @@ namespace DevExpress.XtraWizard
     public class WelcomeWizardPage : BaseWizardPage
     {
         public string IntroductionText { get; set; }
-        public string ProceedText { get; set; }
 
         internal override string Description => IntroductionText;
     }

@@ -38,11 +38,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         }
 
         internal int Position { get; }
-
-        public int ToInt()
-        {
-            return Position;
-        }
     }
 
     public class DocumentRange
@@ -57,7 +52,6 @@ namespace DevExpress.XtraRichEdit.API.Native
         internal Document Document { get; }
         public DocumentPosition Start { get; }
         public DocumentPosition End { get; }
-        public int Length => End.Position - Start.Position;
     }
 
     public class Document

@@ -14,7 +14,6 @@ namespace DevExpress.XtraRichEdit
 {
     public interface IRichEditControl
     {
-        Document Document { get; }
     }
 
     public class DocumentSaveOptions
@@ -48,7 +47,6 @@ namespace DevExpress.XtraRichEdit
 
         public Document Document => _server.Document;
         public RichEditControlOptions Options { get; } = new RichEditControlOptions();
-        public object MenuManager { get; set; }
         public event EventHandler ModifiedChanged;
 
         public bool Modified
