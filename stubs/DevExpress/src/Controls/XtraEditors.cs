@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -169,7 +170,34 @@ namespace DevExpress.XtraEditors
             {
                 _autoSizeMode = value;
                 AutoSize = value != LabelAutoSizeMode.Vertical && value != LabelAutoSizeMode.None;
+                FitHeight();
             }
+        }
+
+        private void FitHeight()
+        {
+            if (_autoSizeMode == LabelAutoSizeMode.Vertical)
+            {
+                Height = TextRenderer.MeasureText(Text, Font, new Size(Width - Padding.Horizontal, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+            }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            FitHeight();
+        }
+
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            FitHeight();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FitHeight();
         }
     }
 
@@ -216,6 +244,16 @@ namespace DevExpress.XtraEditors
         {
             get { return Checked; }
             set { Checked = value is bool && (bool)value; }
+        }
+
+        /// <summary>
+        /// With the radio check style a click on the checked one leaves it checked, as a radio
+        /// button does.
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            AutoCheck = !(Checked && Properties.CheckStyle == CheckStyles.Radio);
+            base.OnClick(e);
         }
 
         protected override void OnCheckedChanged(EventArgs e)
