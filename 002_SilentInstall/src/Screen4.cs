@@ -87,21 +87,19 @@ namespace SilentInstall
         }
         private void txtSerialNumber_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == (Keys.V | Keys.Control))
-                (sender as TextBox).Paste();
-            else if (e.KeyData == (Keys.X | Keys.Control))
+            // The text box pastes by itself when the key goes down, so Ctrl+V is not repeated here.
+            if (e.KeyData == (Keys.X | Keys.Control))
                 (sender as TextBox).Cut();
             else if (e.KeyData == (Keys.A | Keys.Control))
-                (sender as TextBox).SelectedText = this.txtSerialNumber.Text;
+                (sender as TextBox).SelectAll();
         }
         private void txtSerialMsg_KeyUp(object sender, KeyEventArgs e)
         {
-            if (e.KeyData == (Keys.V | Keys.Control))
-                (sender as TextBox).Paste();
-            else if (e.KeyData == (Keys.X | Keys.Control))
+            // The text box pastes by itself when the key goes down, so Ctrl+V is not repeated here.
+            if (e.KeyData == (Keys.X | Keys.Control))
                 (sender as TextBox).Cut();
             else if (e.KeyData == (Keys.A | Keys.Control))
-                (sender as TextBox).SelectedText = this.txtSerialMsg.Text;
+                (sender as TextBox).SelectAll();
         }
         private void SilentInstall_Load(object sender, EventArgs e)
         {
@@ -148,6 +146,9 @@ namespace SilentInstall
         private void btnNext_Click(object sender, EventArgs e)
         {
             bool isError = false;
+            // Errors of an earlier click are cleared, so only the current ones show.
+            lblErrSerial.Text = string.Empty;
+            lblErrMsg.Text = string.Empty;
 
             #region TextBox Validation   
          

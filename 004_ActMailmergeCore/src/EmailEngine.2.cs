@@ -154,7 +154,7 @@ namespace ActMailmerge.Core
                         }
                         catch
                         {
-                            break;
+                            continue;
                         }
                     }
 
@@ -381,6 +381,8 @@ namespace ActMailmerge.Core
                 email.Body = body;
                 email.Subject = subject;
                 var result = email.AddFileAttachment(attachment);
+                if (result == null)
+                    throw new Exception("Unable to attach " + attachment);
 
                 bool mailSent = SendMailInternal(email);
                 if (mailSent)

@@ -172,9 +172,9 @@ namespace ActMailmerge.Core
                         }
                         catch
                         {
-                            // The first related item that fails ends the scan, so any items after
-                            // it are not carried over.
-                            break;
+                            // A related item that fails is skipped; the items after it are still
+                            // carried over.
+                            continue;
                         }
                     }
 
@@ -321,7 +321,11 @@ namespace ActMailmerge.Core
                         {
                             foreach (var item in attachments)
                             {
-                                email2.AddFileAttachment(item);
+                                // A file that cannot be attached stops the send.
+                                if (email2.AddFileAttachment(item) == null)
+                                {
+                                    throw new Exception("Unable to attach " + item);
+                                }
                             }
                         }
 
@@ -448,7 +452,10 @@ namespace ActMailmerge.Core
                 email.AddTo(to, to);
                 email.Body = body;
 
-                email.AddFileAttachment(attachment);
+                if (email.AddFileAttachment(attachment) == null)
+                {
+                    throw new Exception("Unable to attach " + attachment);
+                }
 
                 //  Send the email
                 bool success = SendMailInternal(email);
@@ -620,7 +627,8 @@ namespace ActMailmerge.Core
         #region IDisposable Support        
         public void Dispose()
         {
-            _httpClient?.Dispose();
+            // The shared client serves every engine, so only this engine's mail component goes.
+            _mail?.Dispose();
         }
         #endregion
 

@@ -117,9 +117,10 @@ namespace ActMailmerge.Core
 				_richEditServer.Document.AppendText(borderText);
 			}
 			// Requires InitializeForMerge2Document to have been called first, because
-			// _richEditServer stays null until then. The temporary RichEditControl is never
-			// disposed here.
+			// _richEditServer stays null until then. The temporary RichEditControl is disposed
+			// once its content is appended.
 			_richEditServer.Document.AppendDocumentContent(control.Document.Range);
+			control.Dispose();
 		}
 
         /// <summary>
@@ -269,7 +270,7 @@ namespace ActMailmerge.Core
 						File.Delete(resultPath);
 				}
 				catch { }
-				server.LoadDocumentTemplate(TemplateFilePath, DocumentFormat.Doc);
+				server.LoadDocumentTemplate(TemplateFilePath, DocumentFormat.OpenXml);
 
 				server.BeginUpdate();
 

@@ -85,6 +85,7 @@ namespace ActMailmerge.Core
                 _docServer.Document.AppendText(pageBreakChar);
             }
             _docServer.Document.AppendDocumentContent(tmpRichEdit.Document.Range);
+            tmpRichEdit.Dispose();
         }
 
         public void SaveDocumentForMerge2Word(string fileName)
@@ -272,10 +273,10 @@ namespace ActMailmerge.Core
                         var at = fieldCode.IndexOf(@"\@");
                         if (at > -1)
                         {
-                            // Takes everything after \@ as the picture; any further switches after
-                            // the quoted pattern stay in the string and become part of the .NET
-                            // format.
+                            // Takes the text after \@ as the picture; it ends at its closing quote
+                            // or at the next switch, such as \* MERGEFORMAT.
                             var pattern = fieldCode.Substring(at + 2).Trim().Trim('"');
+                            pattern = pattern.Split('"', '\\')[0].Trim();
                             format = MapWordDateFormatToDotNet(pattern);
                         }
 
@@ -595,8 +596,7 @@ namespace ActMailmerge.Core
             var FieldDescriptor = GetOppFD(v);
             if (FieldDescriptor == null)
                 return "";
-            // A null date value yields null rather than "", which DataRow cannot accept, unlike
-            // the contact path.
+            // An empty value yields "", as on the contact path, since DataRow cannot take null.
             if (FieldDescriptor.ACTFieldType == Act.Framework.Database.FieldDataType.ShortDate || FieldDescriptor.ACTFieldType == Act.Framework.Database.FieldDataType.LongDate)
             {
                 if (FieldDescriptor != null)
@@ -607,7 +607,7 @@ namespace ActMailmerge.Core
                         return ((DateTime)value).ToShortDateString();
                     }
                     else
-                        return null;
+                        return "";
 
                 }
                 else
@@ -616,7 +616,7 @@ namespace ActMailmerge.Core
             else
             {
                 if (FieldDescriptor != null)
-                    return FieldDescriptor.GetValue(opp);
+                    return FieldDescriptor.GetValue(opp) ?? "";
                 else
                     return null;
             }

@@ -42,7 +42,8 @@ namespace ActMailmerge.Core
                                         .Replace(Global.GetString(StringID.FieldStartMarker), "")
                                         .Trim()
                                         .Replace(Global.GetString(StringID.FieldEndMarker), "");
-                        if (fieldCode.ToUpper().StartsWith(Global.GetString(StringID.FieldStartMarker_Formfalt)))
+                        bool isPropertyField = fieldCode.ToUpper().StartsWith(Global.GetString(StringID.FieldStartMarker_Formfalt));
+                        if (isPropertyField)
                             fieldCode = fieldCode.ToUpper().Replace(Global.GetString(StringID.FieldStartMarker_Formfalt), "");
 
                         if (fieldCode.ToUpper().StartsWith(Global.GetString(StringID.FieldStartMarker_Fastighet)))
@@ -69,7 +70,7 @@ namespace ActMailmerge.Core
                         document.Delete(range);
                         if (descriptor != null)
                         {
-                            if (fieldCode.ToUpper().Contains(Global.GetString(StringID.FieldStartMarker_Formfalt)))
+                            if (isPropertyField)
                                 fieldCode = string.Format(Global.GetString(StringID.FieldTemplate_Property) , descriptor.DisplayName.ToUpper());
                             else
                                 fieldCode = string.Format(Global.GetString(StringID.FieldTemplate_Contact) , descriptor.DisplayName.ToUpper());

@@ -425,7 +425,7 @@ namespace ActMailmerge.Win.Plugin
             {
                 try
                 {
-                    CleanupWriteMenu("@Merge4Act+");
+                    CleanupWriteMenu();
                 }
                 catch
                 {

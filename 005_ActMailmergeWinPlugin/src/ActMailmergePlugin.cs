@@ -454,7 +454,14 @@ namespace ActMailmerge.Win.Plugin
             // With no current contact the address is null, and "mailto:" alone opens a blank
             // message.
             string email = _actApp.ApplicationState.CurrentContact?.ValidEmailAddress;
-            Process.Start("mailto:" + email);
+            try
+            {
+                Process.Start("mailto:" + email);
+            }
+            catch (Exception ex)
+            {
+                WinForms.MessageBox.Show(ex.Message, "", WinForms.MessageBoxButtons.OK, WinForms.MessageBoxIcon.Error);
+            }
             return;
         }
 
@@ -547,15 +554,15 @@ namespace ActMailmerge.Win.Plugin
 
         /// <summary>
         /// Walks up the URN one segment at a time until a registered control is found. Once no
-        /// slash is left StripAfterLastSlash returns its input unchanged, so the lookup repeats on
-        /// the same string; the catch in RemoveMenuItem handles any resulting exception.
+        /// slash is left StripAfterLastSlash returns its input unchanged, and the walk ends with
+        /// null.
         /// </summary>
         private CommandBarControl GetParentMenu(string urn)
         {
             string URN = StripAfterLastSlash(urn);
             CommandBarControl parentMenu = _actApp.Explorer.CommandBarCollection["Connected Menus"].ControlCollection[URN];
 
-            if (parentMenu == null)
+            if (parentMenu == null && URN != urn)
             {
                 return GetParentMenu(URN);
             }

@@ -20,7 +20,7 @@ namespace ActMailmerge.Tests
             return db.WriteTemplate("Letter.adt",
                 "Dear {DOCVARIABLE [ACTFIELD]First Name \\* MERGEFORMAT} {DOCVARIABLE [ACTFIELD]Last Name},",
                 "{DOCVARIABLE [ACTFIELD]Address 2}",
-                "Date: {DATE \\@ \"yyyy-MM-dd HH:mm\"}",
+                "Date: {DATE \\@ \"yyyy-MM-dd HH:mm\" \\* MERGEFORMAT}",
                 "Survey: {HYPERLINK \"http://forms.test/survey?x=1\" \\o \"@FORM\"} other: {HYPERLINK \"http://forms.test/other\" \\o \"@FORM\"}",
                 "From {DOCVARIABLE [ACTFIELD]MY:First Name}");
         }
@@ -98,6 +98,8 @@ namespace ActMailmerge.Tests
                     engine.ReloadSMTPSettings();
 
                     Assert.Throws<Exception>(() => engine.SendEmailToContact("none", null, new List<string>(), new List<string>(), "Hello", letter, false, "", out string unsent, null));
+                    var missing = Assert.Throws<Exception>(() => engine.SendEmailToContact("none", new List<string> { "ann@example.test" }, new List<string>(), new List<string>(), "Hello", letter, false, "", out string unsent, new List<string> { attachment + ".missing" }));
+                    Assert.Contains("terms.txt.missing", missing.Message);
 
                     string saved = engine.SendEmailToContact("letter", new List<string> { "ann@example.test" }, new List<string> { "cc@example.test" }, new List<string> { "bcc@example.test" },
                         "Hello Ann", letter, false, "", out string textBody, new List<string> { attachment });

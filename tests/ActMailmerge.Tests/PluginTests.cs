@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ActMailmerge.Core;
 using ActMailmerge.Core.Configuration;
 using ActMailmerge.Core.OAuth;
 using ActMailmerge.Localization;
@@ -122,18 +123,26 @@ namespace ActMailmerge.Tests
             {
                 try
                 {
+                    // Another engine's end leaves the client that every engine shares.
+                    new EmailEngine(EmailAccountType.Google, session.Db.Name, TestDatabase.UserId, session.Db.Folder).Dispose();
+                    string path = Environment.GetEnvironmentVariable("PATH");
                     Dialogs dialogs = session.Click("emailsettings2", form =>
                     {
                         Dialogs.Find<RadioButton>(form, "rbGoogle").Checked = true;
                         Dialogs.Find<TextBox>(form, "tbEmailAddress").Text = "mia@example.test";
+                        // With no opener for the browser, the sign-in fails and says so.
+                        Environment.SetEnvironmentVariable("PATH", "/nonexistent");
+                        Dialogs.Click(Strings.EmailSettings_LoadStrings_Sign_in_with_your_Google_account)(form);
+                        HostSession.WaitFor(() => !Dialogs.Find<Control>(form, "progGoogle").Visible);
+                        Environment.SetEnvironmentVariable("PATH", path);
                         Dialogs.Click(Strings.EmailSettings_LoadStrings_Sign_in_with_your_Google_account)(form);
                         HostSession.WaitFor(() => !Dialogs.Find<Control>(form, "progGoogle").Visible);
                         Dialogs.Click(Strings.EmailSettings_LoadStrings_Test_Connection)(Dialogs.Find<Control>(form, "tGoogle"));
                         form.Close();
                     });
 
-                    Assert.Equal(Strings.AuthenticatedSuccessfully, dialogs.Messages[0]);
-                    Assert.Contains("host", dialogs.Messages[1]);
+                    Assert.Equal(new[] { Strings.TheTestEmailWasNotSentPleaseCheckTheLogFileForMoreDetails, Strings.AuthenticatedSuccessfully }, dialogs.Messages.Take(2));
+                    Assert.Contains("host", dialogs.Messages[2]);
                     OAuthTokens tokens = new OAuthManager(Path.Combine(Path.GetTempPath(), "ActMailmerge"), session.Db.Name, TestDatabase.UserId).LoadConfig();
                     Assert.StartsWith("access-", tokens.AccessToken);
                     Assert.StartsWith("refresh-", tokens.RefreshToken);

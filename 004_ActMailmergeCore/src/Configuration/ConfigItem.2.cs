@@ -51,12 +51,12 @@ namespace ActMailmerge.Core.Configuration
         public string GoogleEmailAddress { get; set; }
 
         /// <summary>
-        /// EmailType is set here so JSON without that field still loads as Custom.
+        /// EmailType is set here so JSON without that field still loads as SMTP.
         /// </summary>
         public ConfigItem()
         {
             // Default to not using Microsoft Exchange
-            EmailType = EmailType.Custom;
+            EmailType = EmailType.SMTP;
         }
     }
 }

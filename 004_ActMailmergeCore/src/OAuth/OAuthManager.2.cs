@@ -161,9 +161,16 @@ namespace ActMailmerge.Core.OAuth
             var tokens = new OAuthTokens();
             var completedArgs = new OAuthCompletedEventArgs();
 
+            // A failed background work has no result to read; its error is reported instead.
+            if (e.Error != null)
+            {
+                completedArgs.IsError = true;
+                completedArgs.ErrorDetailsJson = e.Error.Message;
+                tokens = null;
+            }
             // If no body was received, for example after cancellation, the handler reports an
             // empty OAuthTokens with IsError false.
-            var result = e.Result == null ? null : e.Result.ToString();
+            var result = e.Error != null || e.Result == null ? null : e.Result.ToString();
             if (!String.IsNullOrEmpty(result))
             {
                 var query = System.Web.HttpUtility.ParseQueryString(result);

@@ -160,7 +160,15 @@ namespace ActMailmerge.Core.OAuth
             var tokens = new OAuthTokens();
             OAuthCompletedEventArgs eventArg = new OAuthCompletedEventArgs();
 
-            var result = e.Result?.ToString();
+            // A failed background work has no result to read; its error is reported instead.
+            if (e.Error != null)
+            {
+                eventArg.IsError = true;
+                eventArg.ErrorDetailsJson = e.Error.Message;
+                tokens = null;
+            }
+
+            var result = e.Error == null ? e.Result?.ToString() : null;
             if (! string.IsNullOrEmpty(result))
             {
                 NameValueCollection capturedData = HttpUtility.ParseQueryString(result);

@@ -14,9 +14,9 @@ namespace ActMailmerge.Win.Plugin.Forms
         {
             OpenFileDialog dialog = new OpenFileDialog();
             dialog.Filter = "Word Files (*.doc)|*.doc";
-            // With no existence check, a typed name that is missing on disk reaches the load call
-            // unchanged.
-            dialog.CheckFileExists = false;
+            // The dialog refuses a typed name that is missing on disk, so the load call gets an
+            // existing file.
+            dialog.CheckFileExists = true;
             dialog.CheckPathExists = true;
             dialog.DereferenceLinks = true;
             dialog.ValidateNames = true;

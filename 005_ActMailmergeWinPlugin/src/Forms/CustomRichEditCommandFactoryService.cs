@@ -152,7 +152,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             System.Windows.Forms.OpenFileDialog fileDialog = new System.Windows.Forms.OpenFileDialog()
             {
                 Filter = "Act4 Template Files (*.a4tpl)|*.a4tpl",
-                CheckFileExists = false,
+                CheckFileExists = true,
                 CheckPathExists = true,
                 DereferenceLinks = true,
                 ValidateNames = true,

@@ -93,11 +93,11 @@ namespace ActMailmerge.Win.Plugin.Forms
 
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // The previous palette is hidden before a new one is created, so only one palette is
-            // visible, each built from the current TablesAndFields.
+            // The previous palette is closed before a new one is created, so only one palette is
+            // open, each built from the current TablesAndFields.
             if (insertMergeFieldForm != null)
             {
-                insertMergeFieldForm.Hide();
+                insertMergeFieldForm.Close();
             }
 
             insertMergeFieldForm = new InsertMergeFieldForm();

@@ -241,8 +241,9 @@ namespace ActMailmerge.Win.Plugin.Forms
                 if (MergeType == MergeType.Email && CompanyCheck.Checked)
                 {
                     // A document is shown in the editor only for email merges whose first option,
-                    // the current contact, is checked, so only one contact is ever loaded.
-                    Editor.LoadDocument(mergedFilePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml);
+                    // the current contact, is checked, so only one contact is ever loaded. The
+                    // editor is loaded on the form's thread.
+                    Invoke((Action)(() => Editor.LoadDocument(mergedFilePath, DevExpress.XtraRichEdit.DocumentFormat.OpenXml)));
                 }
 
                 //if attachment type is email 

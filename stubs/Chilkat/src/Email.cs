@@ -154,8 +154,15 @@ namespace Chilkat
             return _related[index].ContentLocation?.ToString() ?? "";
         }
 
+        /// <summary>
+        /// Returns the attachment's content type, or null when the file cannot be read.
+        /// </summary>
         public string AddFileAttachment(string path)
         {
+            if (!File.Exists(path))
+            {
+                return null;
+            }
             var attachment = new MimePart(MimeTypes.GetMimeType(path))
             {
                 Content = new MimeContent(new MemoryStream(File.ReadAllBytes(path))),

@@ -7,7 +7,7 @@ using MailKit.Security;
 
 namespace Chilkat
 {
-    public class MailMan
+    public class MailMan : IDisposable
     {
         public string SmtpHost { get; set; }
         public int SmtpPort { get; set; } = 25;
@@ -82,6 +82,13 @@ namespace Chilkat
                 LastErrorXml = "<error>" + SecurityElement.Escape(ex.Message) + "</error>";
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Each call connects and disconnects, so no connection is left to release.
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }
