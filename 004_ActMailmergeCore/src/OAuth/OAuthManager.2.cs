@@ -161,7 +161,7 @@ namespace ActMailmerge.Core.OAuth
             var tokens = new OAuthTokens();
             var completedArgs = new OAuthCompletedEventArgs();
 
-            // A failed background work has no result to read; its error is reported instead.
+            // Background work that failed has no result to read; its error is reported instead.
             if (e.Error != null)
             {
                 completedArgs.IsError = true;

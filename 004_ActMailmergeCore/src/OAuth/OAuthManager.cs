@@ -160,7 +160,7 @@ namespace ActMailmerge.Core.OAuth
             var tokens = new OAuthTokens();
             OAuthCompletedEventArgs eventArg = new OAuthCompletedEventArgs();
 
-            // A failed background work has no result to read; its error is reported instead.
+            // Background work that failed has no result to read; its error is reported instead.
             if (e.Error != null)
             {
                 eventArg.IsError = true;

@@ -155,7 +155,7 @@ namespace Chilkat
         }
 
         /// <summary>
-        /// Returns the attachment's content type, or null when the file cannot be read.
+        /// Returns the attachment's content type, or null when the file is missing.
         /// </summary>
         public string AddFileAttachment(string path)
         {
