@@ -10,7 +10,7 @@ namespace SilentInstall
         public string strLang = string.Empty;
         public string strSerialNumber = string.Empty;
         public string strSerialMsg = string.Empty;        
-        public bool strPref;
+        public bool pref;
         bool ignore = false;
         private bool lastKeyDownHadSelection;
         public Screen4(string SharedFldr, string Lang, string SerialNumber, string SerialMsg, Boolean Pref)
@@ -39,7 +39,7 @@ namespace SilentInstall
             }           
             if (Pref)
             {
-                strPref = true;
+                pref = true;
             }
 
             this.txtSerialNumber.TextChanged += new EventHandler(this.textFieldsChanged);
@@ -187,7 +187,7 @@ namespace SilentInstall
             {     
                this.strSerialNumber = txtSerialNumber.Text;
                this.strSerialMsg = txtSerialMsg.Text;
-               Form S5 = new Screen5(strSharedFr,strLang,strSerialNumber, strSerialMsg,strPref);
+               Form S5 = new Screen5(strSharedFr,strLang,strSerialNumber, strSerialMsg,pref);
                S5.Show();
                this.Hide();
             }
@@ -199,7 +199,7 @@ namespace SilentInstall
              // partial entry.
              this.strSerialNumber = txtSerialNumber.Text;
              this.strSerialMsg = txtSerialMsg.Text;
-             Form S3 = new Screen3(strSharedFr,strLang,strSerialNumber, strSerialMsg,strPref);
+             Form S3 = new Screen3(strSharedFr,strLang,strSerialNumber, strSerialMsg,pref);
              S3.Show();
              this.Hide();
         }
@@ -211,11 +211,8 @@ namespace SilentInstall
             // swallowed.
             Regex regex = new Regex(@"[^a-zA-Z0-9\-\s]");
 
-            char c = e.KeyChar;
-            string info = c.ToString();
-
-            // Backspace arrives as "\b" and is let through so deleting still works.
-            if (info!="\b")
+            // Backspace arrives as '\b' and is let through so deleting still works.
+            if (e.KeyChar != '\b')
             if (regex.IsMatch(e.KeyChar.ToString()))
                 {
                     e.Handled = true;

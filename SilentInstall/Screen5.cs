@@ -9,7 +9,7 @@ namespace SilentInstall
         public string strLang = string.Empty;
         public string strSerialNumber = string.Empty;
         public string strSerialMsg = string.Empty;
-        public bool strPref;
+        public bool pref;
 
         public Screen5(string SharedFldr, string Lang, string SerialNumber, string SerialMsg, Boolean Pref)
         {
@@ -18,12 +18,12 @@ namespace SilentInstall
             strLang = Lang;
             strSerialNumber = SerialNumber;
             strSerialMsg = SerialMsg;
-            strPref = Pref;
+            pref = Pref;
         }
 
         private void btnBack_Click(object sender, EventArgs e)
         {
-            Form S4 = new Screen4(strSharedFr, strLang, strSerialNumber, strSerialMsg, strPref);
+            Form S4 = new Screen4(strSharedFr, strLang, strSerialNumber, strSerialMsg, pref);
             S4.Show();
             this.Hide();
         }

@@ -41,7 +41,7 @@ namespace ActMailmerge.Tests
             Assert.Equal("ABCDE-12345-abcde-12345", nextScreen.strSerialNumber);
             Assert.Equal("hello", nextScreen.strSerialMsg);
             Assert.Equal("en", nextScreen.strLang);
-            Assert.True(nextScreen.strPref);
+            Assert.True(nextScreen.pref);
             nextScreen.Hide();
         }
 
