@@ -158,9 +158,7 @@ namespace ActMailmerge.Core
                         {
                             EmailData emailData = new EmailData();
 
-                            byte[] data;
-                            data = email.GetRelatedData(i);
-                            emailData.Data = data;
+                            emailData.Data = email.GetRelatedData(i);
                             emailData.ContentType = email.GetRelatedContentType(i);
                             emailData.FileName = email.GetRelatedContentLocation(i);
                             // With no '/', lastPos is -1 and the whole location is kept.
@@ -180,8 +178,7 @@ namespace ActMailmerge.Core
 
                     using (email2 = new Chilkat.Email())
                     {
-                        string body = "";
-                        body = email.GetHtmlBody();
+                        string body = email.GetHtmlBody();
 
                         StringReader stringReader = new StringReader(body);
 
@@ -261,7 +258,7 @@ namespace ActMailmerge.Core
                                 finalString += currentString;
                                 currentString = "";
                             }
-                            if (currentString.Length > (78))
+                            if (currentString.Length > 78)
                             {
                                 if (body[i] == '>' || body[i] == '<')
                                 {
@@ -271,7 +268,6 @@ namespace ActMailmerge.Core
                             }
                         }
                         finalString += currentString;
-                        byte[] bytesFinal = System.Text.Encoding.UTF8.GetBytes(body);
 
                         email2.AddHtmlAlternativeBody(body);
                         email2.AddHeaderField("Content-Transfer-Encoding", "base64");
@@ -333,7 +329,7 @@ namespace ActMailmerge.Core
                         // messages that were sent.
                         bool success = SendMailInternal(email2);
 
-                        if (success != true)
+                        if (!success)
                         {
                             textBody = "";
                             throw new Exception("Mail not sent.");
@@ -405,7 +401,7 @@ namespace ActMailmerge.Core
         {
             string responseBody = "";
 
-            string url = $@"https://graph.microsoft.com/v1.0/me/sendMail";
+            string url = "https://graph.microsoft.com/v1.0/me/sendMail";
 
             Chilkat.StringBuilder sb = new Chilkat.StringBuilder();
             email.GetMimeSb(sb);
@@ -429,7 +425,7 @@ namespace ActMailmerge.Core
                 responseBody = await response.Content.ReadAsStringAsync();
 
                 // Any 2xx status counts as sent. Otherwise the response text is thrown.
-                if (response.IsSuccessStatusCode == true)
+                if (response.IsSuccessStatusCode)
                 {
                     return true;
                 }
@@ -460,15 +456,15 @@ namespace ActMailmerge.Core
                 //  Send the email
                 bool success = SendMailInternal(email);
 
-                if (success == true)
+                if (success)
                 {
                     // The copy goes to the system temp folder, named after the attachment file
                     // plus ".eml", so a repeat send of the same file overwrites the earlier copy.
-                    string pdfPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(attachment) + ".eml");
+                    string emlPath = Path.Combine(Path.GetTempPath(), Path.GetFileName(attachment) + ".eml");
 
-                    email.SaveEml(pdfPath);
+                    email.SaveEml(emlPath);
 
-                    return pdfPath;
+                    return emlPath;
                 }
             }
             catch (Exception ex)
@@ -532,7 +528,7 @@ namespace ActMailmerge.Core
             Chilkat.JsonObject json = new Chilkat.JsonObject();
             json.UpdateSb("raw", sb);
 
-            string url = $@"https://www.googleapis.com/gmail/v1/users/me/messages/send?format=raw";
+            string url = "https://www.googleapis.com/gmail/v1/users/me/messages/send?format=raw";
 
             string responseBody = "";
             using (HttpRequestMessage requestMessage = new HttpRequestMessage())

@@ -502,21 +502,21 @@ namespace ActMailmerge.Core
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public MutableEntityFieldDescriptor GetOppFD(string p)
+        public MutableEntityFieldDescriptor GetOppFD(string displayName)
 		{
 			MutableEntityFieldDescriptor[] result = actFwk.Opportunities.GetMutableEntityFieldDescriptors();
 
 			for (int i = 0; i < result.Length; i++)
 			{
 				MutableEntityFieldDescriptor fd = result[i];
-				if (fd.DisplayName.ToLower().Equals(p.ToLower()))
+				if (fd.DisplayName.ToLower().Equals(displayName.ToLower()))
 					return fd;
 			}
 			return null;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public object GetOpportunityFieldValue(string v, Opportunity opp)
+        public object GetOpportunityFieldValue(string fieldName, Opportunity opp)
 		{
 
 			if (opp == null)
@@ -524,7 +524,7 @@ namespace ActMailmerge.Core
 				//no opportunity is defined
 				return "";
 			}
-			MutableEntityFieldDescriptor fd = GetOppFD(v);
+			MutableEntityFieldDescriptor fd = GetOppFD(fieldName);
 
 			if (fd == null)
 			{
@@ -552,20 +552,20 @@ namespace ActMailmerge.Core
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-        private ContactFieldDescriptor GetContactFD(string p)
+        private ContactFieldDescriptor GetContactFD(string displayName)
 		{
 			ContactFieldDescriptor[] result = actFwk.Contacts.GetContactFieldDescriptors();
 			for (int i = 0; i < result.Length; i++)
 			{
 				ContactFieldDescriptor fd = result[i];
-				if (fd.DisplayName.ToLower().Equals(p.ToLower()))
+				if (fd.DisplayName.ToLower().Equals(displayName.ToLower()))
 					return fd;
 			}
 			return null;
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public string GetContactFieldValue(string v, Contact c)
+        public string GetContactFieldValue(string fieldName, Contact c)
 		{
 			ContactFieldDescriptor fd;
 			string result;
@@ -580,7 +580,7 @@ namespace ActMailmerge.Core
 				}
 				else
 				{
-					fd = GetContactFD(v);
+					fd = GetContactFD(fieldName);
 					if (fd != null)
 					{
 						if (fd.ACTFieldType == Act.Framework.Database.FieldDataType.Date ||

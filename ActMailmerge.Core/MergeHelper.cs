@@ -46,9 +46,7 @@ namespace ActMailmerge.Core
 
         public string GetTemplatesFolder()
         {
-            var folder = "";
-
-            folder = _actFwk.SupplementalFileManager.Workgroup.GetTypePath(SupplementalType.Template, true);
+            var folder = _actFwk.SupplementalFileManager.Workgroup.GetTypePath(SupplementalType.Template, true);
             // Guarantees a trailing backslash so callers can append a file name directly; an empty
             // path from the framework would throw here.
             if (!folder.Substring(folder.Length - 1, 1).Equals("\\"))
@@ -114,9 +112,7 @@ namespace ActMailmerge.Core
 
         public string GetSupplementalFolder(SupplementalType type)
         {
-            var folder = "";
-
-            folder = _actFwk.SupplementalFileManager.Workgroup.GetTypePath(type, true);
+            var folder = _actFwk.SupplementalFileManager.Workgroup.GetTypePath(type, true);
             if (!folder.Substring(folder.Length - 1, 1).Equals("\\"))
             {
                 folder = folder + @"\";
@@ -192,22 +188,19 @@ namespace ActMailmerge.Core
         {
             // The name depends only on the user ID, so each merge for the same user reuses and
             // overwrites one file in the temp folder.
-            var tempFilePath = "amm_" + _actFwk.CurrentUser.ID.ToString() + ".docx";
-            return Path.Combine(_tempFolder, tempFilePath);
+            return Path.Combine(_tempFolder, "amm_" + _actFwk.CurrentUser.ID.ToString() + ".docx");
         }
 
         /// <summary>
         /// Maps the AM/PM markers of a Word date format string to .NET ones
         /// </summary>
-        /// <param name="var">String to be mapped, example "h:mm AM/PM"</param>
+        /// <param name="wordFormat">String to be mapped, example "h:mm AM/PM"</param>
         /// <returns>Mapped string, example "h:mm tt"</returns>
-        private string MapWordDateFormatToDotNet(string @var)
+        private string MapWordDateFormatToDotNet(string wordFormat)
         {
-            var txt = @var;
-
-            txt = txt.Replace("AM/PM", "tt").Replace("am/pm", "tt");
-            txt = txt.Replace("A/P", "t").Replace("a/p", "t");
-            return txt;
+            wordFormat = wordFormat.Replace("AM/PM", "tt").Replace("am/pm", "tt");
+            wordFormat = wordFormat.Replace("A/P", "t").Replace("a/p", "t");
+            return wordFormat;
         }
 
         /// <summary>
@@ -216,8 +209,7 @@ namespace ActMailmerge.Core
         /// </summary>
         public string PerformMailMergeToWord(string TemplateFilePath, DataTable table, Guid contactId, List<PredefinedFormSetting> formSettings, DateTime clientNow)
         {
-            var tempFilePath = "amm_" + _actFwk.CurrentUser.ID.ToString() + ".docx";
-            var fileName = Path.Combine(_tempFolder, tempFilePath);
+            var fileName = GetTempFileName();
 
             using (var docServer = new RichEditDocumentServer())
             {
@@ -493,8 +485,7 @@ namespace ActMailmerge.Core
         public object GetCustomFieldValue(string fieldName, string TableName, CustomSubEntity en)
         {
             var cefd = GetCEFDByTableAndFieldName(fieldName, TableName);
-            var value = GetValue(cefd, en);
-            return value;
+            return GetValue(cefd, en);
         }
 
         public  string GetValue(Act.Framework.MutableEntities.MutableEntityFieldDescriptor fd, Act.Framework.Entities.Entity en)
@@ -576,11 +567,11 @@ namespace ActMailmerge.Core
             return tbl;
         }
 
-        public Act.Framework.MutableEntities.MutableEntityFieldDescriptor GetOppFD(string p)
+        public Act.Framework.MutableEntities.MutableEntityFieldDescriptor GetOppFD(string displayName)
         {
             foreach (var fd in _actFwk.Opportunities.GetMutableEntityFieldDescriptors())
             {
-                if (fd.DisplayName.ToLower() == p.ToLower())
+                if (fd.DisplayName.ToLower() == displayName.ToLower())
                 {
                     return fd;
                 }
@@ -588,12 +579,12 @@ namespace ActMailmerge.Core
             return null;
         }
 
-        public object GetOpportunityFieldValue(string v, Opportunity opp)
+        public object GetOpportunityFieldValue(string fieldName, Opportunity opp)
         {
             if (opp == null)
                 return "";
 
-            var FieldDescriptor = GetOppFD(v);
+            var FieldDescriptor = GetOppFD(fieldName);
             if (FieldDescriptor == null)
                 return "";
             // An empty value yields "", as on the contact path, since DataRow cannot take null.
@@ -622,11 +613,11 @@ namespace ActMailmerge.Core
             }
         }
 
-        private Act.Framework.Contacts.ContactFieldDescriptor GetContactFD(string p)
+        private Act.Framework.Contacts.ContactFieldDescriptor GetContactFD(string displayName)
         {
             foreach (var fd in _actFwk.Contacts.GetContactFieldDescriptors())
             {
-                if (fd.DisplayName.ToLower() == p.ToLower())
+                if (fd.DisplayName.ToLower() == displayName.ToLower())
                 {
                     return fd;
                 }
@@ -634,13 +625,13 @@ namespace ActMailmerge.Core
             return null;
         }
 
-        public string GetContactFieldValue(string v, Contact c)
+        public string GetContactFieldValue(string fieldName, Contact c)
         {
             try
             {
                 if (c != null)
                 {
-                    var FieldDescriptor = GetContactFD(v);
+                    var FieldDescriptor = GetContactFD(fieldName);
 
                     if (FieldDescriptor == null)
                         return "";

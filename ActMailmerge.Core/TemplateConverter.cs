@@ -81,7 +81,7 @@ namespace ActMailmerge.Core
                             document.Fields.Create(range.Start, fieldCode);
                         }
                     }
-                    result = System.IO.Path.ChangeExtension(originalTemplate, "a4tpl");
+                    result = Path.ChangeExtension(originalTemplate, "a4tpl");
                     docServer.SaveDocument(result, DocumentFormat.Doc);
                 }
                 success = true;

@@ -28,8 +28,7 @@ namespace ActMailmerge.Core.Configuration
 
             try
             {
-                var settings = JsonConvert.DeserializeObject<ConfigItem>(File.ReadAllText(_configFilePath, Encoding.UTF8));
-                return settings;
+                return JsonConvert.DeserializeObject<ConfigItem>(File.ReadAllText(_configFilePath, Encoding.UTF8));
             }
             catch (Exception ex)
             {

@@ -89,12 +89,12 @@ namespace ActMailmerge.Core.OAuth
         {
             try
             {
-                var AES = new AES();
+                var aes = new AES();
                 var jsonString = JsonConvert.SerializeObject(new OAuthTokens
                 {
                     Version = 1,
-                    RefreshToken = AES.Encrypt(config.RefreshToken),
-                    AccessToken = AES.Encrypt(config.AccessToken),
+                    RefreshToken = aes.Encrypt(config.RefreshToken),
+                    AccessToken = aes.Encrypt(config.AccessToken),
                 });
                 File.WriteAllText(_configFilePath, jsonString, Encoding.UTF8);
                 return true;
