@@ -11,6 +11,7 @@ namespace ActMailmerge.Win.Plugin.Classes
         internal static string Merge_NoEmailAddress => Strings.MailMerge_SendEmailToContact_Contact_does_not_have_an_email_address__Skipping___;
         internal static string Merge_PreparingEmail => Strings.MailMerge_SendEmailToContact_Sending_email_to__;
         internal static string Merge_SaveAs => Strings.CAPTION_SAVE;
+        internal static string Merge_TemplateFilter => "Act4 Template Files (*.a4tpl)|*.a4tpl";
         internal static string Merge_WordFilter => @"Word Document (*.docx)|*.docx";
     }
 }

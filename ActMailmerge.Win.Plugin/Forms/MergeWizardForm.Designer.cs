@@ -17,39 +17,39 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.Ribbon = new DevExpress.XtraBars.Ribbon.RibbonControl();
             this.Wizard = new DevExpress.XtraWizard.WizardControl();
             this.WelcomePage = new DevExpress.XtraWizard.WelcomeWizardPage();
-            this.ContentPage = new DevExpress.XtraWizard.WizardPage();
-            this.InfoLabel = new DevExpress.XtraEditors.LabelControl();
-            this.InputEdit = new DevExpress.XtraEditors.TextEdit();
-            this.ActionButton = new DevExpress.XtraEditors.SimpleButton();
-            this.OptionsPage = new DevExpress.XtraWizard.WizardPage();
-            this.OptionsGroup = new DevExpress.XtraEditors.GroupControl();
+            this.TemplateSelectionPage = new DevExpress.XtraWizard.WizardPage();
+            this.TemplateLabel = new DevExpress.XtraEditors.LabelControl();
+            this.TemplatePathEdit = new DevExpress.XtraEditors.TextEdit();
+            this.BrowseTemplateButton = new DevExpress.XtraEditors.SimpleButton();
+            this.ContactsPage = new DevExpress.XtraWizard.WizardPage();
+            this.ContactsGroup = new DevExpress.XtraEditors.GroupControl();
+            this.CurrentContactCheck = new DevExpress.XtraEditors.CheckEdit();
+            this.LookupCheck = new DevExpress.XtraEditors.CheckEdit();
+            this.AllContactsCheck = new DevExpress.XtraEditors.CheckEdit();
+            this.GroupCheck = new DevExpress.XtraEditors.CheckEdit();
             this.CompanyCheck = new DevExpress.XtraEditors.CheckEdit();
-            this.ProgressCheck = new DevExpress.XtraEditors.CheckEdit();
-            this.ContactCheck = new DevExpress.XtraEditors.CheckEdit();
-            this.FourthOptionCheck = new DevExpress.XtraEditors.CheckEdit();
-            this.FifthOptionCheck = new DevExpress.XtraEditors.CheckEdit();
-            this.ChoiceGroup = new DevExpress.XtraEditors.GroupControl();
-            this.ChoiceCombo = new DevExpress.XtraEditors.ComboBoxEdit();
-            this.ReviewPage = new DevExpress.XtraWizard.WizardPage();
-            this.DescriptionLabel = new DevExpress.XtraEditors.LabelControl();
+            this.RecordGroup = new DevExpress.XtraEditors.GroupControl();
+            this.RecordCombo = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.EmailOptionsPage = new DevExpress.XtraWizard.WizardPage();
+            this.SubjectLabel = new DevExpress.XtraEditors.LabelControl();
             this.SubjectEdit = new DevExpress.XtraEditors.TextEdit();
-            this.SenderGroup = new DevExpress.XtraEditors.GroupControl();
-            this.SenderLabel = new DevExpress.XtraEditors.LabelControl();
+            this.CcBccGroup = new DevExpress.XtraEditors.GroupControl();
+            this.CcLabel = new DevExpress.XtraEditors.LabelControl();
             this.CcEdit = new DevExpress.XtraEditors.TextEdit();
-            this.NameLabel = new DevExpress.XtraEditors.LabelControl();
+            this.BccLabel = new DevExpress.XtraEditors.LabelControl();
             this.BccEdit = new DevExpress.XtraEditors.TextEdit();
-            this.AddressLabel = new DevExpress.XtraEditors.LabelControl();
-            this.SenderPage = new DevExpress.XtraWizard.WizardPage();
-            this.ColumnLabel = new DevExpress.XtraEditors.LabelControl();
-            this.AttachmentCombo = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.AddressSeparatorLabel = new DevExpress.XtraEditors.LabelControl();
+            this.HistoryPage = new DevExpress.XtraWizard.WizardPage();
+            this.HistoryLabel = new DevExpress.XtraEditors.LabelControl();
+            this.HistoryCombo = new DevExpress.XtraEditors.ComboBoxEdit();
             this.AttachmentsLabel = new DevExpress.XtraEditors.LabelControl();
-            this.RecipientList = new DevExpress.XtraEditors.ListBoxControl();
+            this.AttachmentList = new DevExpress.XtraEditors.ListBoxControl();
             this.AddAttachmentButton = new DevExpress.XtraEditors.SimpleButton();
             this.DeleteAttachmentButton = new DevExpress.XtraEditors.SimpleButton();
-            this.ConfirmPage = new DevExpress.XtraWizard.WizardPage();
+            this.PreviewPage = new DevExpress.XtraWizard.WizardPage();
             this.Editor = new DevExpress.XtraRichEdit.RichEditControl();
-            this.SendPage = new DevExpress.XtraWizard.WizardPage();
-            this.SendLabel = new DevExpress.XtraEditors.LabelControl();
+            this.ConfirmationPage = new DevExpress.XtraWizard.WizardPage();
+            this.ConfirmationLabel = new DevExpress.XtraEditors.LabelControl();
             this.ProgressPage = new DevExpress.XtraWizard.WizardPage();
             this.ProgressLabel = new DevExpress.XtraEditors.LabelControl();
             this.ProgressBar = new DevExpress.XtraEditors.ProgressBarControl();
@@ -61,15 +61,15 @@ namespace ActMailmerge.Win.Plugin.Forms
             ((System.ComponentModel.ISupportInitialize)(this.Ribbon)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.Wizard)).BeginInit();
             this.Wizard.SuspendLayout();
-            this.ContentPage.SuspendLayout();
-            this.OptionsPage.SuspendLayout();
-            this.OptionsGroup.SuspendLayout();
-            this.ChoiceGroup.SuspendLayout();
-            this.ReviewPage.SuspendLayout();
-            this.SenderGroup.SuspendLayout();
-            this.SenderPage.SuspendLayout();
-            this.ConfirmPage.SuspendLayout();
-            this.SendPage.SuspendLayout();
+            this.TemplateSelectionPage.SuspendLayout();
+            this.ContactsPage.SuspendLayout();
+            this.ContactsGroup.SuspendLayout();
+            this.RecordGroup.SuspendLayout();
+            this.EmailOptionsPage.SuspendLayout();
+            this.CcBccGroup.SuspendLayout();
+            this.HistoryPage.SuspendLayout();
+            this.PreviewPage.SuspendLayout();
+            this.ConfirmationPage.SuspendLayout();
             this.ProgressPage.SuspendLayout();
             this.TemplatePage.SuspendLayout();
             this.SuspendLayout();
@@ -84,12 +84,12 @@ namespace ActMailmerge.Win.Plugin.Forms
             // Wizard
             // 
             this.Wizard.Controls.Add(this.WelcomePage);
-            this.Wizard.Controls.Add(this.ContentPage);
-            this.Wizard.Controls.Add(this.OptionsPage);
-            this.Wizard.Controls.Add(this.ReviewPage);
-            this.Wizard.Controls.Add(this.SenderPage);
-            this.Wizard.Controls.Add(this.ConfirmPage);
-            this.Wizard.Controls.Add(this.SendPage);
+            this.Wizard.Controls.Add(this.TemplateSelectionPage);
+            this.Wizard.Controls.Add(this.ContactsPage);
+            this.Wizard.Controls.Add(this.EmailOptionsPage);
+            this.Wizard.Controls.Add(this.HistoryPage);
+            this.Wizard.Controls.Add(this.PreviewPage);
+            this.Wizard.Controls.Add(this.ConfirmationPage);
             this.Wizard.Controls.Add(this.ProgressPage);
             this.Wizard.Controls.Add(this.CompletionPage);
             this.Wizard.Controls.Add(this.TemplatePage);
@@ -97,17 +97,17 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.Wizard.Name = "Wizard";
             this.Wizard.Pages.AddRange(new DevExpress.XtraWizard.BaseWizardPage[] {
             this.WelcomePage,
-            this.ContentPage,
-            this.OptionsPage,
-            this.ReviewPage,
-            this.SenderPage,
-            this.ConfirmPage,
-            this.SendPage,
+            this.TemplateSelectionPage,
+            this.ContactsPage,
+            this.EmailOptionsPage,
+            this.HistoryPage,
+            this.PreviewPage,
+            this.ConfirmationPage,
             this.ProgressPage,
             this.CompletionPage,
             this.TemplatePage});
-            this.Wizard.SelectedPageChanged += new DevExpress.XtraWizard.WizardPageChangedEventHandler(this.wizardControl1_SelectedPageChanged);
-            this.Wizard.SelectedPageChanging += new DevExpress.XtraWizard.WizardPageChangingEventHandler(this.wizardControl1_SelectedPageChanging);
+            this.Wizard.SelectedPageChanged += new DevExpress.XtraWizard.WizardPageChangedEventHandler(this.Wizard_SelectedPageChanged);
+            this.Wizard.SelectedPageChanging += new DevExpress.XtraWizard.WizardPageChangingEventHandler(this.Wizard_SelectedPageChanging);
             // 
             // WelcomePage
             // 
@@ -115,135 +115,135 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.WelcomePage.Text = Strings.MailMerge_LoadStrings_Mail_Merge;
             this.WelcomePage.IntroductionText = Strings.MailMerge_LoadStrings_Please_select_the_Contacts_for_the_mail_merge;
             // 
-            // ContentPage
+            // TemplateSelectionPage
             // 
-            this.ContentPage.Controls.Add(this.InfoLabel);
-            this.ContentPage.Controls.Add(this.InputEdit);
-            this.ContentPage.Controls.Add(this.ActionButton);
-            this.ContentPage.Name = "ContentPage";
-            this.ContentPage.DescriptionText = Strings.MailMergeTemplate;
+            this.TemplateSelectionPage.Controls.Add(this.TemplateLabel);
+            this.TemplateSelectionPage.Controls.Add(this.TemplatePathEdit);
+            this.TemplateSelectionPage.Controls.Add(this.BrowseTemplateButton);
+            this.TemplateSelectionPage.Name = "TemplateSelectionPage";
+            this.TemplateSelectionPage.DescriptionText = Strings.MailMergeTemplate;
             // 
-            // InfoLabel
+            // TemplateLabel
             // 
-            this.InfoLabel.Location = new System.Drawing.Point(13, 17);
-            this.InfoLabel.Name = "InfoLabel";
-            this.InfoLabel.Size = new System.Drawing.Size(400, 13);
-            this.InfoLabel.TabIndex = 0;
+            this.TemplateLabel.Location = new System.Drawing.Point(13, 17);
+            this.TemplateLabel.Name = "TemplateLabel";
+            this.TemplateLabel.Size = new System.Drawing.Size(400, 13);
+            this.TemplateLabel.TabIndex = 0;
             // 
-            // InputEdit
+            // TemplatePathEdit
             // 
-            this.InputEdit.Location = new System.Drawing.Point(13, 40);
-            this.InputEdit.Name = "InputEdit";
-            this.InputEdit.Size = new System.Drawing.Size(440, 20);
-            this.InputEdit.TabIndex = 1;
+            this.TemplatePathEdit.Location = new System.Drawing.Point(13, 40);
+            this.TemplatePathEdit.Name = "TemplatePathEdit";
+            this.TemplatePathEdit.Size = new System.Drawing.Size(440, 20);
+            this.TemplatePathEdit.TabIndex = 1;
             // 
-            // ActionButton
+            // BrowseTemplateButton
             // 
-            this.ActionButton.Location = new System.Drawing.Point(459, 38);
-            this.ActionButton.Name = "ActionButton";
-            this.ActionButton.Size = new System.Drawing.Size(90, 23);
-            this.ActionButton.TabIndex = 2;
-            this.ActionButton.Text = Strings.MailMerge_LoadStrings_Browse___;
-            this.ActionButton.Click += new System.EventHandler(this.btnBrowseTemplate_Click);
+            this.BrowseTemplateButton.Location = new System.Drawing.Point(459, 38);
+            this.BrowseTemplateButton.Name = "BrowseTemplateButton";
+            this.BrowseTemplateButton.Size = new System.Drawing.Size(90, 23);
+            this.BrowseTemplateButton.TabIndex = 2;
+            this.BrowseTemplateButton.Text = Strings.MailMerge_LoadStrings_Browse___;
+            this.BrowseTemplateButton.Click += new System.EventHandler(this.btnBrowseTemplate_Click);
             // 
-            // OptionsPage
+            // ContactsPage
             // 
-            this.OptionsPage.Controls.Add(this.OptionsGroup);
-            this.OptionsPage.Controls.Add(this.ChoiceGroup);
-            this.OptionsPage.Name = "OptionsPage";
+            this.ContactsPage.Controls.Add(this.ContactsGroup);
+            this.ContactsPage.Controls.Add(this.RecordGroup);
+            this.ContactsPage.Name = "ContactsPage";
             // 
-            // OptionsGroup
+            // ContactsGroup
             // 
-            this.OptionsGroup.Controls.Add(this.CompanyCheck);
-            this.OptionsGroup.Controls.Add(this.ProgressCheck);
-            this.OptionsGroup.Controls.Add(this.ContactCheck);
-            this.OptionsGroup.Controls.Add(this.FourthOptionCheck);
-            this.OptionsGroup.Controls.Add(this.FifthOptionCheck);
-            this.OptionsGroup.Location = new System.Drawing.Point(13, 12);
-            this.OptionsGroup.Name = "OptionsGroup";
-            this.OptionsGroup.Size = new System.Drawing.Size(536, 160);
-            this.OptionsGroup.TabIndex = 0;
+            this.ContactsGroup.Controls.Add(this.CurrentContactCheck);
+            this.ContactsGroup.Controls.Add(this.LookupCheck);
+            this.ContactsGroup.Controls.Add(this.AllContactsCheck);
+            this.ContactsGroup.Controls.Add(this.GroupCheck);
+            this.ContactsGroup.Controls.Add(this.CompanyCheck);
+            this.ContactsGroup.Location = new System.Drawing.Point(13, 12);
+            this.ContactsGroup.Name = "ContactsGroup";
+            this.ContactsGroup.Size = new System.Drawing.Size(536, 160);
+            this.ContactsGroup.TabIndex = 0;
+            // 
+            // CurrentContactCheck
+            // 
+            this.CurrentContactCheck.Checked = true;
+            this.CurrentContactCheck.Location = new System.Drawing.Point(15, 28);
+            this.CurrentContactCheck.Name = "CurrentContactCheck";
+            this.CurrentContactCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
+            this.CurrentContactCheck.Properties.RadioGroupIndex = 0;
+            this.CurrentContactCheck.Size = new System.Drawing.Size(500, 20);
+            this.CurrentContactCheck.TabIndex = 0;
+            this.CurrentContactCheck.CheckedChanged += new System.EventHandler(this.ContactTypeSelectionChanged);
+            // 
+            // LookupCheck
+            // 
+            this.LookupCheck.Location = new System.Drawing.Point(15, 53);
+            this.LookupCheck.Name = "LookupCheck";
+            this.LookupCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
+            this.LookupCheck.Properties.RadioGroupIndex = 0;
+            this.LookupCheck.Size = new System.Drawing.Size(500, 20);
+            this.LookupCheck.TabIndex = 1;
+            this.LookupCheck.CheckedChanged += new System.EventHandler(this.ContactTypeSelectionChanged);
+            // 
+            // AllContactsCheck
+            // 
+            this.AllContactsCheck.Location = new System.Drawing.Point(15, 78);
+            this.AllContactsCheck.Name = "AllContactsCheck";
+            this.AllContactsCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
+            this.AllContactsCheck.Properties.RadioGroupIndex = 0;
+            this.AllContactsCheck.Size = new System.Drawing.Size(500, 20);
+            this.AllContactsCheck.TabIndex = 2;
+            this.AllContactsCheck.CheckedChanged += new System.EventHandler(this.ContactTypeSelectionChanged);
+            // 
+            // GroupCheck
+            // 
+            this.GroupCheck.Location = new System.Drawing.Point(15, 103);
+            this.GroupCheck.Name = "GroupCheck";
+            this.GroupCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
+            this.GroupCheck.Properties.RadioGroupIndex = 0;
+            this.GroupCheck.Size = new System.Drawing.Size(500, 20);
+            this.GroupCheck.TabIndex = 3;
+            this.GroupCheck.CheckedChanged += new System.EventHandler(this.ContactTypeSelectionChanged);
             // 
             // CompanyCheck
             // 
-            this.CompanyCheck.Checked = true;
-            this.CompanyCheck.Location = new System.Drawing.Point(15, 28);
+            this.CompanyCheck.Location = new System.Drawing.Point(15, 128);
             this.CompanyCheck.Name = "CompanyCheck";
             this.CompanyCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
             this.CompanyCheck.Properties.RadioGroupIndex = 0;
             this.CompanyCheck.Size = new System.Drawing.Size(500, 20);
-            this.CompanyCheck.TabIndex = 0;
-            this.CompanyCheck.CheckedChanged += new System.EventHandler(this.ContactTypSelectionChanged);
+            this.CompanyCheck.TabIndex = 4;
+            this.CompanyCheck.CheckedChanged += new System.EventHandler(this.ContactTypeSelectionChanged);
             // 
-            // ProgressCheck
+            // RecordGroup
             // 
-            this.ProgressCheck.Location = new System.Drawing.Point(15, 53);
-            this.ProgressCheck.Name = "ProgressCheck";
-            this.ProgressCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
-            this.ProgressCheck.Properties.RadioGroupIndex = 0;
-            this.ProgressCheck.Size = new System.Drawing.Size(500, 20);
-            this.ProgressCheck.TabIndex = 1;
-            this.ProgressCheck.CheckedChanged += new System.EventHandler(this.ContactTypSelectionChanged);
+            this.RecordGroup.Controls.Add(this.RecordCombo);
+            this.RecordGroup.Enabled = false;
+            this.RecordGroup.Location = new System.Drawing.Point(13, 182);
+            this.RecordGroup.Name = "RecordGroup";
+            this.RecordGroup.Size = new System.Drawing.Size(536, 62);
+            this.RecordGroup.TabIndex = 1;
             // 
-            // ContactCheck
+            // RecordCombo
             // 
-            this.ContactCheck.Location = new System.Drawing.Point(15, 78);
-            this.ContactCheck.Name = "ContactCheck";
-            this.ContactCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
-            this.ContactCheck.Properties.RadioGroupIndex = 0;
-            this.ContactCheck.Size = new System.Drawing.Size(500, 20);
-            this.ContactCheck.TabIndex = 2;
-            this.ContactCheck.CheckedChanged += new System.EventHandler(this.ContactTypSelectionChanged);
+            this.RecordCombo.Location = new System.Drawing.Point(15, 28);
+            this.RecordCombo.Name = "RecordCombo";
+            this.RecordCombo.Size = new System.Drawing.Size(500, 20);
+            this.RecordCombo.TabIndex = 0;
             // 
-            // FourthOptionCheck
+            // EmailOptionsPage
             // 
-            this.FourthOptionCheck.Location = new System.Drawing.Point(15, 103);
-            this.FourthOptionCheck.Name = "FourthOptionCheck";
-            this.FourthOptionCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
-            this.FourthOptionCheck.Properties.RadioGroupIndex = 0;
-            this.FourthOptionCheck.Size = new System.Drawing.Size(500, 20);
-            this.FourthOptionCheck.TabIndex = 3;
-            this.FourthOptionCheck.CheckedChanged += new System.EventHandler(this.ContactTypSelectionChanged);
+            this.EmailOptionsPage.Controls.Add(this.SubjectLabel);
+            this.EmailOptionsPage.Controls.Add(this.SubjectEdit);
+            this.EmailOptionsPage.Controls.Add(this.CcBccGroup);
+            this.EmailOptionsPage.Name = "EmailOptionsPage";
             // 
-            // FifthOptionCheck
+            // SubjectLabel
             // 
-            this.FifthOptionCheck.Location = new System.Drawing.Point(15, 128);
-            this.FifthOptionCheck.Name = "FifthOptionCheck";
-            this.FifthOptionCheck.Properties.CheckStyle = DevExpress.XtraEditors.Controls.CheckStyles.Radio;
-            this.FifthOptionCheck.Properties.RadioGroupIndex = 0;
-            this.FifthOptionCheck.Size = new System.Drawing.Size(500, 20);
-            this.FifthOptionCheck.TabIndex = 4;
-            this.FifthOptionCheck.CheckedChanged += new System.EventHandler(this.ContactTypSelectionChanged);
-            // 
-            // ChoiceGroup
-            // 
-            this.ChoiceGroup.Controls.Add(this.ChoiceCombo);
-            this.ChoiceGroup.Enabled = false;
-            this.ChoiceGroup.Location = new System.Drawing.Point(13, 182);
-            this.ChoiceGroup.Name = "ChoiceGroup";
-            this.ChoiceGroup.Size = new System.Drawing.Size(536, 62);
-            this.ChoiceGroup.TabIndex = 1;
-            // 
-            // ChoiceCombo
-            // 
-            this.ChoiceCombo.Location = new System.Drawing.Point(15, 28);
-            this.ChoiceCombo.Name = "ChoiceCombo";
-            this.ChoiceCombo.Size = new System.Drawing.Size(500, 20);
-            this.ChoiceCombo.TabIndex = 0;
-            // 
-            // ReviewPage
-            // 
-            this.ReviewPage.Controls.Add(this.DescriptionLabel);
-            this.ReviewPage.Controls.Add(this.SubjectEdit);
-            this.ReviewPage.Controls.Add(this.SenderGroup);
-            this.ReviewPage.Name = "ReviewPage";
-            // 
-            // DescriptionLabel
-            // 
-            this.DescriptionLabel.Location = new System.Drawing.Point(13, 17);
-            this.DescriptionLabel.Name = "DescriptionLabel";
-            this.DescriptionLabel.Size = new System.Drawing.Size(400, 13);
-            this.DescriptionLabel.TabIndex = 0;
+            this.SubjectLabel.Location = new System.Drawing.Point(13, 17);
+            this.SubjectLabel.Name = "SubjectLabel";
+            this.SubjectLabel.Size = new System.Drawing.Size(400, 13);
+            this.SubjectLabel.TabIndex = 0;
             // 
             // SubjectEdit
             // 
@@ -252,24 +252,24 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.SubjectEdit.Size = new System.Drawing.Size(536, 20);
             this.SubjectEdit.TabIndex = 1;
             // 
-            // SenderGroup
+            // CcBccGroup
             // 
-            this.SenderGroup.Controls.Add(this.SenderLabel);
-            this.SenderGroup.Controls.Add(this.CcEdit);
-            this.SenderGroup.Controls.Add(this.NameLabel);
-            this.SenderGroup.Controls.Add(this.BccEdit);
-            this.SenderGroup.Controls.Add(this.AddressLabel);
-            this.SenderGroup.Location = new System.Drawing.Point(13, 70);
-            this.SenderGroup.Name = "SenderGroup";
-            this.SenderGroup.Size = new System.Drawing.Size(536, 150);
-            this.SenderGroup.TabIndex = 2;
+            this.CcBccGroup.Controls.Add(this.CcLabel);
+            this.CcBccGroup.Controls.Add(this.CcEdit);
+            this.CcBccGroup.Controls.Add(this.BccLabel);
+            this.CcBccGroup.Controls.Add(this.BccEdit);
+            this.CcBccGroup.Controls.Add(this.AddressSeparatorLabel);
+            this.CcBccGroup.Location = new System.Drawing.Point(13, 70);
+            this.CcBccGroup.Name = "CcBccGroup";
+            this.CcBccGroup.Size = new System.Drawing.Size(536, 150);
+            this.CcBccGroup.TabIndex = 2;
             // 
-            // SenderLabel
+            // CcLabel
             // 
-            this.SenderLabel.Location = new System.Drawing.Point(15, 28);
-            this.SenderLabel.Name = "SenderLabel";
-            this.SenderLabel.Size = new System.Drawing.Size(400, 13);
-            this.SenderLabel.TabIndex = 0;
+            this.CcLabel.Location = new System.Drawing.Point(15, 28);
+            this.CcLabel.Name = "CcLabel";
+            this.CcLabel.Size = new System.Drawing.Size(400, 13);
+            this.CcLabel.TabIndex = 0;
             // 
             // CcEdit
             // 
@@ -278,12 +278,12 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.CcEdit.Size = new System.Drawing.Size(500, 20);
             this.CcEdit.TabIndex = 1;
             // 
-            // NameLabel
+            // BccLabel
             // 
-            this.NameLabel.Location = new System.Drawing.Point(15, 76);
-            this.NameLabel.Name = "NameLabel";
-            this.NameLabel.Size = new System.Drawing.Size(400, 13);
-            this.NameLabel.TabIndex = 2;
+            this.BccLabel.Location = new System.Drawing.Point(15, 76);
+            this.BccLabel.Name = "BccLabel";
+            this.BccLabel.Size = new System.Drawing.Size(400, 13);
+            this.BccLabel.TabIndex = 2;
             // 
             // BccEdit
             // 
@@ -292,36 +292,36 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.BccEdit.Size = new System.Drawing.Size(500, 20);
             this.BccEdit.TabIndex = 3;
             // 
-            // AddressLabel
+            // AddressSeparatorLabel
             // 
-            this.AddressLabel.Location = new System.Drawing.Point(15, 122);
-            this.AddressLabel.Name = "AddressLabel";
-            this.AddressLabel.Size = new System.Drawing.Size(500, 13);
-            this.AddressLabel.TabIndex = 4;
+            this.AddressSeparatorLabel.Location = new System.Drawing.Point(15, 122);
+            this.AddressSeparatorLabel.Name = "AddressSeparatorLabel";
+            this.AddressSeparatorLabel.Size = new System.Drawing.Size(500, 13);
+            this.AddressSeparatorLabel.TabIndex = 4;
             // 
-            // SenderPage
+            // HistoryPage
             // 
-            this.SenderPage.Controls.Add(this.ColumnLabel);
-            this.SenderPage.Controls.Add(this.AttachmentCombo);
-            this.SenderPage.Controls.Add(this.AttachmentsLabel);
-            this.SenderPage.Controls.Add(this.RecipientList);
-            this.SenderPage.Controls.Add(this.AddAttachmentButton);
-            this.SenderPage.Controls.Add(this.DeleteAttachmentButton);
-            this.SenderPage.Name = "SenderPage";
+            this.HistoryPage.Controls.Add(this.HistoryLabel);
+            this.HistoryPage.Controls.Add(this.HistoryCombo);
+            this.HistoryPage.Controls.Add(this.AttachmentsLabel);
+            this.HistoryPage.Controls.Add(this.AttachmentList);
+            this.HistoryPage.Controls.Add(this.AddAttachmentButton);
+            this.HistoryPage.Controls.Add(this.DeleteAttachmentButton);
+            this.HistoryPage.Name = "HistoryPage";
             // 
-            // ColumnLabel
+            // HistoryLabel
             // 
-            this.ColumnLabel.Location = new System.Drawing.Point(13, 17);
-            this.ColumnLabel.Name = "ColumnLabel";
-            this.ColumnLabel.Size = new System.Drawing.Size(400, 13);
-            this.ColumnLabel.TabIndex = 0;
+            this.HistoryLabel.Location = new System.Drawing.Point(13, 17);
+            this.HistoryLabel.Name = "HistoryLabel";
+            this.HistoryLabel.Size = new System.Drawing.Size(400, 13);
+            this.HistoryLabel.TabIndex = 0;
             // 
-            // AttachmentCombo
+            // HistoryCombo
             // 
-            this.AttachmentCombo.Location = new System.Drawing.Point(13, 36);
-            this.AttachmentCombo.Name = "AttachmentCombo";
-            this.AttachmentCombo.Size = new System.Drawing.Size(536, 20);
-            this.AttachmentCombo.TabIndex = 1;
+            this.HistoryCombo.Location = new System.Drawing.Point(13, 36);
+            this.HistoryCombo.Name = "HistoryCombo";
+            this.HistoryCombo.Size = new System.Drawing.Size(536, 20);
+            this.HistoryCombo.TabIndex = 1;
             // 
             // AttachmentsLabel
             // 
@@ -331,12 +331,12 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.AttachmentsLabel.TabIndex = 2;
             this.AttachmentsLabel.Text = Strings.YouMayOptionallyIncludeAttachmentsInYourEmailBelow;
             // 
-            // RecipientList
+            // AttachmentList
             // 
-            this.RecipientList.Location = new System.Drawing.Point(13, 89);
-            this.RecipientList.Name = "RecipientList";
-            this.RecipientList.Size = new System.Drawing.Size(440, 140);
-            this.RecipientList.TabIndex = 3;
+            this.AttachmentList.Location = new System.Drawing.Point(13, 89);
+            this.AttachmentList.Name = "AttachmentList";
+            this.AttachmentList.Size = new System.Drawing.Size(440, 140);
+            this.AttachmentList.TabIndex = 3;
             // 
             // AddAttachmentButton
             // 
@@ -356,10 +356,10 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.DeleteAttachmentButton.Text = Strings.Delete;
             this.DeleteAttachmentButton.Click += new System.EventHandler(this.btnDeleteAttachment_Click);
             // 
-            // ConfirmPage
+            // PreviewPage
             // 
-            this.ConfirmPage.Controls.Add(this.Editor);
-            this.ConfirmPage.Name = "ConfirmPage";
+            this.PreviewPage.Controls.Add(this.Editor);
+            this.PreviewPage.Name = "PreviewPage";
             // 
             // Editor
             // 
@@ -367,17 +367,17 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.Editor.Name = "Editor";
             this.Editor.TabIndex = 0;
             // 
-            // SendPage
+            // ConfirmationPage
             // 
-            this.SendPage.Controls.Add(this.SendLabel);
-            this.SendPage.Name = "SendPage";
+            this.ConfirmationPage.Controls.Add(this.ConfirmationLabel);
+            this.ConfirmationPage.Name = "ConfirmationPage";
             // 
-            // SendLabel
+            // ConfirmationLabel
             // 
-            this.SendLabel.Location = new System.Drawing.Point(13, 17);
-            this.SendLabel.Name = "SendLabel";
-            this.SendLabel.Size = new System.Drawing.Size(536, 40);
-            this.SendLabel.TabIndex = 0;
+            this.ConfirmationLabel.Location = new System.Drawing.Point(13, 17);
+            this.ConfirmationLabel.Name = "ConfirmationLabel";
+            this.ConfirmationLabel.Size = new System.Drawing.Size(536, 40);
+            this.ConfirmationLabel.TabIndex = 0;
             // 
             // ProgressPage
             // 
@@ -453,15 +453,15 @@ namespace ActMailmerge.Win.Plugin.Forms
             ((System.ComponentModel.ISupportInitialize)(this.Ribbon)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.Wizard)).EndInit();
             this.Wizard.ResumeLayout(false);
-            this.ContentPage.ResumeLayout(false);
-            this.OptionsPage.ResumeLayout(false);
-            this.OptionsGroup.ResumeLayout(false);
-            this.ChoiceGroup.ResumeLayout(false);
-            this.ReviewPage.ResumeLayout(false);
-            this.SenderGroup.ResumeLayout(false);
-            this.SenderPage.ResumeLayout(false);
-            this.ConfirmPage.ResumeLayout(false);
-            this.SendPage.ResumeLayout(false);
+            this.TemplateSelectionPage.ResumeLayout(false);
+            this.ContactsPage.ResumeLayout(false);
+            this.ContactsGroup.ResumeLayout(false);
+            this.RecordGroup.ResumeLayout(false);
+            this.EmailOptionsPage.ResumeLayout(false);
+            this.CcBccGroup.ResumeLayout(false);
+            this.HistoryPage.ResumeLayout(false);
+            this.PreviewPage.ResumeLayout(false);
+            this.ConfirmationPage.ResumeLayout(false);
             this.ProgressPage.ResumeLayout(false);
             this.TemplatePage.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -9,7 +9,6 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.UI;
 using DevExpress.XtraRichEdit.Design;
 using ActMailmerge.Win.Plugin.Classes;
-using s = ActMailmerge.Win.Plugin.Classes.Helpers;
 using ActMailmerge.Win.Plugin.Enums;
 using DevExpress.XtraRichEdit.Commands;
 using DevExpress.XtraRichEdit.API.Native;
@@ -49,41 +48,41 @@ namespace ActMailmerge.Win.Plugin.Forms
         private RibbonControl Ribbon;
         private WizardControl Wizard;
         private WelcomeWizardPage WelcomePage;
-        private WizardPage ContentPage;
+        private WizardPage TemplateSelectionPage;
         private CompletionWizardPage CompletionPage;
-        private LabelControl InfoLabel;
-        private SimpleButton ActionButton;
-        private TextEdit InputEdit;
-        private WizardPage OptionsPage;
-        private GroupControl OptionsGroup;
+        private LabelControl TemplateLabel;
+        private SimpleButton BrowseTemplateButton;
+        private TextEdit TemplatePathEdit;
+        private WizardPage ContactsPage;
+        private GroupControl ContactsGroup;
+        private CheckEdit CurrentContactCheck;
+        private CheckEdit LookupCheck;
+        private CheckEdit AllContactsCheck;
+        private CheckEdit GroupCheck;
         private CheckEdit CompanyCheck;
-        private CheckEdit ProgressCheck;
-        private CheckEdit ContactCheck;
-        private CheckEdit FourthOptionCheck;
-        private CheckEdit FifthOptionCheck;
-        private GroupControl ChoiceGroup;
-        private ComboBoxEdit ChoiceCombo;
-        private WizardPage ReviewPage;
-        private LabelControl DescriptionLabel;
+        private GroupControl RecordGroup;
+        private ComboBoxEdit RecordCombo;
+        private WizardPage EmailOptionsPage;
+        private LabelControl SubjectLabel;
         private TextEdit SubjectEdit;
-        private GroupControl SenderGroup;
-        private LabelControl SenderLabel;
+        private GroupControl CcBccGroup;
+        private LabelControl CcLabel;
         private TextEdit CcEdit;
         private TextEdit BccEdit;
-        private LabelControl NameLabel;
-        private LabelControl AddressLabel;
-        private WizardPage SenderPage;
-        private ComboBoxEdit AttachmentCombo;
-        private LabelControl ColumnLabel;
-        private WizardPage SendPage;
-        private LabelControl SendLabel;
+        private LabelControl BccLabel;
+        private LabelControl AddressSeparatorLabel;
+        private WizardPage HistoryPage;
+        private ComboBoxEdit HistoryCombo;
+        private LabelControl HistoryLabel;
+        private WizardPage ConfirmationPage;
+        private LabelControl ConfirmationLabel;
         private WizardPage ProgressPage;
         private ProgressBarControl ProgressBar;
         private LabelControl ProgressLabel;
         private BarButtonItem HelpButtonItem;
         private BarButtonItem ExitButtonItem;
         private SkinDropDownButtonItem SkinSelectorItem;
-        private WizardPage ConfirmPage;
+        private WizardPage PreviewPage;
         private HomeRibbonPage HomePage;
         private EditingRibbonPageGroup EditingGroup;
         private StylesRibbonPageGroup StylesGroup;
@@ -243,7 +242,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         private LabelControl SummaryLabel;
         private SimpleButton BackButton;
         private SimpleButton NextButton;
-        private ListBoxControl RecipientList;
+        private ListBoxControl AttachmentList;
 
         #endregion
 
@@ -268,8 +267,8 @@ namespace ActMailmerge.Win.Plugin.Forms
             // The tokens and settings are those of the current database and user, as in
             // SettingsForm. This runs after InitializeComponent, so the designer code cannot reach
             // AuthManager.
-            AuthManager = new OAuthManager(Win.Plugin.Classes.Helpers.ConfigFolder, App.ActFramework.CurrentDatabase, App.ActFramework.CurrentUser.ID);
-            ConfigSetting = new ConfigManager(Win.Plugin.Classes.Helpers.ConfigFolder, App.ActFramework.CurrentUser.ID.ToString(), App.ActFramework.CurrentDatabase).LoadConfig();
+            AuthManager = new OAuthManager(Helpers.ConfigFolder, App.ActFramework.CurrentDatabase, App.ActFramework.CurrentUser.ID);
+            ConfigSetting = new ConfigManager(Helpers.ConfigFolder, App.ActFramework.CurrentUser.ID.ToString(), App.ActFramework.CurrentDatabase).LoadConfig();
         }
 
         #endregion
@@ -314,20 +313,20 @@ namespace ActMailmerge.Win.Plugin.Forms
         private void LoadComboBoxes()
         {
             // Add the first ComboItem
-            this.AttachmentCombo.Properties.Items.Add(Properties.Resources.lblAsSingleDoc_Text);
+            this.HistoryCombo.Properties.Items.Add(Properties.Resources.lblAsSingleDoc_Text);
 
             // Selecting index 0 right after the single-document item is added guarantees a valid
             // selection in every merge type. This holds even when MergeType matches neither branch
             // below and the combo keeps only this item. It must stay after the Add, since index 0
             // does not exist before it.
-            AttachmentCombo.SelectedIndex = 0;
+            HistoryCombo.SelectedIndex = 0;
 
             // If we are performing a merge
             if (MergeType == MergeType.Word)
             {
                 // For a document merge the list ends as: single document (0), separate printed
                 // documents (1). Code that reads SelectedIndex depends on this order.
-                this.AttachmentCombo.Properties.Items.Add(Properties.Resources.lblAsSeparatePrintedDoc_Text);
+                this.HistoryCombo.Properties.Items.Add(Properties.Resources.lblAsSeparatePrintedDoc_Text);
             }
             // If we are sending emails
             else if (MergeType == MergeType.Email)
@@ -335,9 +334,9 @@ namespace ActMailmerge.Win.Plugin.Forms
                 // For an e-mail run the list ends as: single document (0), create e-mails (1),
                 // send e-mails (2). Index 1 therefore means something different here than in a
                 // document merge, so readers of SelectedIndex must check MergeType as well.
-                this.AttachmentCombo.Properties.Items.Add(Properties.Resources.lblCreateEmails_Text);
+                this.HistoryCombo.Properties.Items.Add(Properties.Resources.lblCreateEmails_Text);
 
-                this.AttachmentCombo.Properties.Items.Add(Properties.Resources.lblSendEmails_Text);
+                this.HistoryCombo.Properties.Items.Add(Properties.Resources.lblSendEmails_Text);
             }
         }
 
@@ -350,9 +349,9 @@ namespace ActMailmerge.Win.Plugin.Forms
             // them. Any MergeType other than Mailmerge leaves them visible.
             if (MergeType == MergeType.Word)
             {
-                ReviewPage.Visible = false;
+                EmailOptionsPage.Visible = false;
 
-                ConfirmPage.Visible = false;
+                PreviewPage.Visible = false;
             }
 
             // TemplatePage is hidden for every merge type, regardless of the check above.

@@ -40,16 +40,16 @@ namespace ActMailmerge.Tests
                 {
                     Next(form);
                     Next(form);
-                    Assert.Equal("ContentPage", Page(form));
-                    Dialogs.Find<TextEdit>(form, "InputEdit").Text = template;
+                    Assert.Equal("TemplateSelectionPage", Page(form));
+                    Dialogs.Find<TextEdit>(form, "TemplatePathEdit").Text = template;
                     Next(form);
-                    Dialogs.Find<CheckEdit>(form, "FourthOptionCheck").Checked = true;
+                    Dialogs.Find<CheckEdit>(form, "GroupCheck").Checked = true;
                     Next(form);
-                    Assert.Equal("OptionsPage", Page(form));
-                    Dialogs.Find<ComboBoxEdit>(form, "ChoiceCombo").SelectedIndex = 0;
+                    Assert.Equal("ContactsPage", Page(form));
+                    Dialogs.Find<ComboBoxEdit>(form, "RecordCombo").SelectedIndex = 0;
                     Next(form);
-                    Assert.Equal("SenderPage", Page(form));
-                    Dialogs.Find<ComboBoxEdit>(form, "AttachmentCombo").SelectedIndex = 1;
+                    Assert.Equal("HistoryPage", Page(form));
+                    Dialogs.Find<ComboBoxEdit>(form, "HistoryCombo").SelectedIndex = 1;
                     Next(form);
                     Next(form);
                     HostSession.WaitFor(() => Page(form) == "CompletionPage" && File.Exists(saved));
@@ -89,19 +89,19 @@ namespace ActMailmerge.Tests
                     session.Click("mailmerge2/email", form =>
                     {
                         Next(form);
-                        Dialogs.Find<TextEdit>(form, "InputEdit").Text = template;
+                        Dialogs.Find<TextEdit>(form, "TemplatePathEdit").Text = template;
                         Next(form);
-                        Dialogs.Find<CheckEdit>(form, "ContactCheck").Checked = true;
+                        Dialogs.Find<CheckEdit>(form, "AllContactsCheck").Checked = true;
                         Next(form);
-                        Assert.Equal("ReviewPage", Page(form));
+                        Assert.Equal("EmailOptionsPage", Page(form));
                         Dialogs.Find<TextEdit>(form, "SubjectEdit").Text = "Thanks";
                         Dialogs.Find<TextEdit>(form, "CcEdit").Text = "cc@example.test";
                         Dialogs.Find<TextEdit>(form, "BccEdit").Text = "bcc@example.test";
                         Next(form);
-                        Dialogs.Find<ComboBoxEdit>(form, "AttachmentCombo").SelectedIndex = 2;
+                        Dialogs.Find<ComboBoxEdit>(form, "HistoryCombo").SelectedIndex = 2;
                         Dialogs.Find<SimpleButton>(form, "AddAttachmentButton").PerformClick();
                         Next(form);
-                        Assert.Equal("SendPage", Page(form));
+                        Assert.Equal("ConfirmationPage", Page(form));
                         Next(form);
                         HostSession.WaitFor(() => Page(form) == "CompletionPage");
                         Next(form);
@@ -131,14 +131,14 @@ namespace ActMailmerge.Tests
                 Dialogs dialogs = session.Click("mailmerge2/email", form =>
                 {
                     Next(form);
-                    Dialogs.Find<TextEdit>(form, "InputEdit").Text = template;
-                    while (Page(form) != "SendPage")
+                    Dialogs.Find<TextEdit>(form, "TemplatePathEdit").Text = template;
+                    while (Page(form) != "ConfirmationPage")
                     {
                         Next(form);
                     }
                     Next(form);
                     HostSession.WaitFor(() => Page(form) != "ProgressPage");
-                    Assert.Equal("SendPage", Page(form));
+                    Assert.Equal("ConfirmationPage", Page(form));
                     form.Close();
                 });
                 Assert.Equal(new[] { Strings.MailMerge_InitEmail_It_appears_you_have_not_yet_configured_your_email_account_settings__To_set_up_your_account__please_click_Tools___Preferences___E_mail___Configure_Mail_Server }, dialogs.Messages);

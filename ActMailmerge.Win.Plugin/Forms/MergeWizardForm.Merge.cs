@@ -41,49 +41,49 @@ namespace ActMailmerge.Win.Plugin.Forms
             // Handlers are attached before RunWorkerAsync is called. Progress is reported as a
             // zero-based position and the bar maximum is Contacts.Count, so the last report is
             // Count - 1.
-            MergeWorker.ProgressChanged += new ProgressChangedEventHandler(_bg_ProgressChanged);
-            MergeWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(_bg_RunWorkerCompleted);
-            MergeWorker.DoWork += new DoWorkEventHandler(_bg_DoWork);
+            MergeWorker.ProgressChanged += new ProgressChangedEventHandler(MergeWorker_ProgressChanged);
+            MergeWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(MergeWorker_RunWorkerCompleted);
+            MergeWorker.DoWork += new DoWorkEventHandler(MergeWorker_DoWork);
 
             #region Select contact list
             // The checks are tested in order and the first checked one wins. If none is checked,
             // Contacts keeps its previous value, or stays null and the exception below is thrown.
-            if (CompanyCheck.Checked == true)
+            if (CurrentContactCheck.Checked)
             {
                 //Assign current contact
-                Contacts = (ContactList)App.ActFramework.Contacts.GetContactsByID(new SortCriteria[] { }, new Guid[] { App.ApplicationState.CurrentContact.ID });
+                Contacts = App.ActFramework.Contacts.GetContactsByID(new SortCriteria[] { }, new Guid[] { App.ApplicationState.CurrentContact.ID });
             }
-            else if (ProgressCheck.Checked == true)
+            else if (LookupCheck.Checked)
             {
                 //Assign contacts of current lookup
-                Contacts = (ContactList)App.ApplicationState.CurrentContactList;
+                Contacts = App.ApplicationState.CurrentContactList;
             }
-            else if (ContactCheck.Checked == true)
+            else if (AllContactsCheck.Checked)
             {
                 //Assign list of all contacts
-                Contacts = (ContactList)App.ActFramework.Contacts.GetContacts(new SortCriteria[] { });
+                Contacts = App.ActFramework.Contacts.GetContacts(new SortCriteria[] { });
             }
-            else if (FourthOptionCheck.Checked == true)
+            else if (GroupCheck.Checked)
             {
                 //Assign contact group
-                Guid contactGroup = (ChoiceCombo.SelectedItem as Group).ID;
+                Guid contactGroup = (RecordCombo.SelectedItem as Group).ID;
 
                 //Assing group
                 var grp = App.ActFramework.Groups.GetGroupsByID(new SortCriteria[] { }, new Guid[] { contactGroup })[0];
 
                 //Assign list of all contacts in group
-                Contacts = (ContactList)grp.GetContacts(new SortCriteria[] { });
+                Contacts = grp.GetContacts(new SortCriteria[] { });
             }
-            else if (FifthOptionCheck.Checked == true)
+            else if (CompanyCheck.Checked)
             {
                 //Assign company id
-                Guid company = (ChoiceCombo.SelectedItem as Company).ID;
+                Guid company = (RecordCombo.SelectedItem as Company).ID;
 
                 //Assign company
                 var comp = App.ActFramework.Companies.GetCompaniesByID(new SortCriteria[] { }, new Guid[] { company })[0];
 
                 //Assign list of all contacts in company
-                Contacts = (ContactList)comp.GetContacts(new SortCriteria[] { });
+                Contacts = comp.GetContacts(new SortCriteria[] { });
             }
 
             //If list is null throw new exception
@@ -108,7 +108,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void _bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        private void MergeWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             //If error was raised
             if (e.Error != null)
@@ -129,7 +129,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 if (MergeType == MergeType.Word)
                 {
                     //Show save dialog for word
-                    ShowSaveDialogForWord((e.Result.ToString()));
+                    ShowSaveDialogForWord(e.Result.ToString());
                 }
             }
         }
@@ -182,7 +182,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void _bg_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        private void MergeWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
             //Assign progress
             ProgressBar.EditValue = e.ProgressPercentage;
@@ -195,7 +195,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void _bg_DoWork(object sender, DoWorkEventArgs e)
+        private void MergeWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             //Path where file will be created
             string path = Helpers.TempFolder;
@@ -204,7 +204,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             MergeHelper merge = new MergeHelper(App.ActFramework, path);
 
             //Assign destination variable
-            var destination = InputEdit.Text;
+            var destination = TemplatePathEdit.Text;
 
             #region Create documents
             //Create email session
@@ -235,10 +235,10 @@ namespace ActMailmerge.Win.Plugin.Forms
                 MergeWorker.ReportProgress(position);
 
                 //Merge contact into template
-                string mergedFilePath = merge.PerformMergeToWord(InputEdit.Text, contact.ID, FormSettings, DateTime.Now);
+                string mergedFilePath = merge.PerformMergeToWord(TemplatePathEdit.Text, contact.ID, FormSettings, DateTime.Now);
 
                 //Show merged document in editor
-                if (MergeType == MergeType.Email && CompanyCheck.Checked)
+                if (MergeType == MergeType.Email && CurrentContactCheck.Checked)
                 {
                     // A document is shown in the editor only for email merges whose first option,
                     // the current contact, is checked, so only one contact is ever loaded. The
@@ -261,7 +261,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                     merge.AppendDocumentForMerge2Word(mergedFilePath, position);
 
                     //Record event
-                    if (AttachmentCombo.SelectedIndex > 0)
+                    if (HistoryCombo.SelectedIndex > 0)
                     {
                         // In Word merges a LetterSent history is recorded for every index above 0.
                         // The email path instead records EmailSent through RecordHistory.
@@ -296,7 +296,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         private void SendEmailToContact(EmailEngine eng, Contact contact, string templateName, string emailFile)
         {
             //Find list of emails in bcc
-            var bc = BccEdit.Text.Split(new[] { ',', ';' })?.ToList();
+            var bcc = BccEdit.Text.Split(new[] { ',', ';' })?.ToList();
 
             //Find list of emails in cc
             var cc = CcEdit.Text.Split(new[] { ',', ';' })?.ToList();
@@ -331,9 +331,9 @@ namespace ActMailmerge.Win.Plugin.Forms
 
             //List of attachments
             List<string> attachments = new List<string>();
-            // Every non-empty entry in RecipientList is added as an extra attachment to each
+            // Every non-empty entry in AttachmentList is added as an extra attachment to each
             // email, next to the merged document.
-            foreach (var entry in RecipientList.Items)
+            foreach (var entry in AttachmentList.Items)
             {
                 string item = entry.ToString();
 
@@ -345,7 +345,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             }
 
             //Send email
-            string sentFile = eng.SendEmailToContact(templateName, new List<string> { contact.EmailAddress }, cc, bc,
+            string sentFile = eng.SendEmailToContact(templateName, new List<string> { contact.EmailAddress }, cc, bcc,
                                                    SubjectEdit.Text, emailFile, false, "", out body, attachments);
 
             // By this point body has been filled through the out argument, and RecordHistory may
@@ -363,19 +363,19 @@ namespace ActMailmerge.Win.Plugin.Forms
         }
 
         /// <summary>
-        /// Creates an EmailSent history for the contact. The AttachmentCombo selection decides
+        /// Creates an EmailSent history for the contact. The HistoryCombo selection decides
         /// whether the body and the sent file are kept.
         /// </summary>
         private void RecordHistory(Contact contact, string body, string attachmentName, string emailFile)
         {
-            string history = SubjectEdit.Text;
-            string o = "";
-            Attachment email = null;
+            string regarding = SubjectEdit.Text;
+            string details = "";
+            Attachment attachment = null;
 
-            // AttachmentCombo index picks what the history keeps: 0 records nothing, 1 records the
+            // HistoryCombo index picks what the history keeps: 0 records nothing, 1 records the
             // subject only, 2 adds the email body as details, 3 attaches the sent file, and 4 adds
             // both body and file. Any other index records the subject with no details or file.
-            switch (AttachmentCombo.SelectedIndex)
+            switch (HistoryCombo.SelectedIndex)
             {
                 // Index 0 returns before CreateHistory, so nothing is written for the contact.
                 case 0 :
@@ -385,31 +385,31 @@ namespace ActMailmerge.Win.Plugin.Forms
                     return;
                 case 1 :
 
-                    o = "";
+                    details = "";
 
                     break;
                 // The body stored here is the one returned by the send call.
                 case 2 :
 
-                    o = body;
+                    details = body;
 
                     break;
                 // The file passed in is the one returned by SendEmailToContact, and attachmentName
                 // is the template name without its extension.
                 case 3 :
 
-                    o = "";
+                    details = "";
 
                     //Attach file to history
-                    email = App.ActFramework.SupplementalFileManager.CreateAttachment(AttachmentMate.History, emailFile, attachmentName, false);
+                    attachment = App.ActFramework.SupplementalFileManager.CreateAttachment(AttachmentMate.History, emailFile, attachmentName, false);
 
                     break;
                 case 4 :
 
-                    o = body;
+                    details = body;
 
                     //Attach file to history
-                    email = App.ActFramework.SupplementalFileManager.CreateAttachment(AttachmentMate.History, emailFile, attachmentName, false);
+                    attachment = App.ActFramework.SupplementalFileManager.CreateAttachment(AttachmentMate.History, emailFile, attachmentName, false);
 
                     break;
             }
@@ -423,7 +423,7 @@ namespace ActMailmerge.Win.Plugin.Forms
 
             //Create history object for this email
             App.ActFramework.Histories.CreateHistory(contact, Guid.Empty, type, false, DateTime.Now, DateTime.Now,
-                                                     history, o, email).Update();
+                                                     regarding, details, attachment).Update();
 
             Logger.Instance.Log("Event recorded");
         }

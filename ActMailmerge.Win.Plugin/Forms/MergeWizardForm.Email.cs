@@ -38,7 +38,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 UseSSL = ConfigSetting.UseSSL,
                 UseTLS = ConfigSetting.UseTLS,
                 SMTPUsername = ConfigSetting.SMTPUsername,
-                SMTPPassword = new ActMailmerge.Core.Configuration.AES().Decrypt(ConfigSetting.SMTPPassword),
+                SMTPPassword = new AES().Decrypt(ConfigSetting.SMTPPassword),
                 EmailFrom = ConfigSetting.FullName,
                 OAuthAccessToken = AuthTokens.AccessToken
             };
@@ -56,9 +56,9 @@ namespace ActMailmerge.Win.Plugin.Forms
                     string fileName = openFileDialog.FileName;
                     // The same path is added once only; picking it again leaves the list
                     // unchanged.
-                    if (!this.RecipientList.Items.Contains(fileName))
+                    if (!this.AttachmentList.Items.Contains(fileName))
                     {
-                        this.RecipientList.Items.Add(fileName);
+                        this.AttachmentList.Items.Add(fileName);
                     }
                 }
             }
@@ -67,9 +67,9 @@ namespace ActMailmerge.Win.Plugin.Forms
         private void btnDeleteAttachment_Click(object sender, EventArgs e)
         {
             // SelectedIndex is -1 when nothing is selected, and RemoveAt would throw on it.
-            if (this.RecipientList.SelectedIndex != -1)
+            if (this.AttachmentList.SelectedIndex != -1)
             {
-                this.RecipientList.Items.RemoveAt(this.RecipientList.SelectedIndex);
+                this.AttachmentList.Items.RemoveAt(this.AttachmentList.SelectedIndex);
             }
         }
 

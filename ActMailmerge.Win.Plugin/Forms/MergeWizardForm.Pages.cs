@@ -26,56 +26,56 @@ namespace ActMailmerge.Win.Plugin.Forms
         void LoadStrings()
 
         {
-            Wizard.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Title;
-            Wizard.FinishText = LocalizationKeys.General_Finish;
-            Wizard.NextText = LocalizationKeys.General_Next;
-            Wizard.PreviousText = LocalizationKeys.General_Back;
-            Text = LocalizationKeys.Mailmerge_MergeWizardForm;
-            InfoLabel.Text = LocalizationKeys.General_Introduction;
-            CompletionPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm;
-            CompletionPage.FinishText = LocalizationKeys.Mailmerge_MergeWizardForm_Finished;
-            CompletionPage.ProceedText = LocalizationKeys.General_Wellcome;
-            ContentPage.Text = LocalizationKeys.General_Introduction;
-            OptionsGroup.Text = LocalizationKeys.Mailmerge_MergeWizardForm_ContactTyp;
-            OptionsPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Selection;
-            CompanyCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_SendAsHtml;
-            ProgressCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_RequestReadReceipt;
-            ContactCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_RequestDeliveryReceipt;
-            FourthOptionCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Groups;
-            FifthOptionCheck.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Companies;
-            ChoiceGroup.Text = LocalizationKeys.MergeError_CompanyDescriptorMustBeSelected;
-            ReviewPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm_AddressSelection;
-            DescriptionLabel.Text = LocalizationKeys.Mailmerge_MergeWizardForm_DocumentSelection;
-            SenderGroup.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Address;
-            SenderLabel.Text = LocalizationKeys.General_MainAddress;
-            NameLabel.Text = LocalizationKeys.General_AdditionalAddress;
-            AddressLabel.Text = LocalizationKeys.General_AllAddresses;
-            SenderPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Persons;
-            ColumnLabel.Text = LocalizationKeys.Mailmerge_MergeWizardForm_UseContactForSalutation;
-            SendLabel.Text =
-                LocalizationKeys.Mailmerge_MergeWizardForm_SendMailingListUnsubscribeTag;
-            ProgressPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Template;
-            ProgressLabel.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Waiting;
-            ConfirmPage.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Preview;
-            ConfirmPage.DescriptionText = LocalizationKeys.Mailmerge_MergeWizardForm_TemplatePath;
-            SendPage.Text = LocalizationKeys.General_Preview;
-            CompletionPage.Text = LocalizationKeys.General_Finish;
-            SummaryLabel.Text = LocalizationKeys.Mailmerge_MergeWizardForm_Summary;
-            NextButton.Text = LocalizationKeys.General_Next;
-            BackButton.Text = LocalizationKeys.General_Back;
+            Wizard.Text = Strings.MailMerge_LoadStrings_Mail_Merge;
+            Wizard.FinishText = Strings.CAPTION_FINISH;
+            Wizard.NextText = Strings.CAPTION_NEXT;
+            Wizard.PreviousText = Strings.CAPTION_BACK;
+            Text = Strings.MailMerge_LoadStrings_Mail_Merge;
+            TemplateLabel.Text = Strings.BrowseAndSelectATemplate;
+            CompletionPage.Text = Strings.MailMerge_LoadStrings_Mail_Merge;
+            CompletionPage.FinishText = Strings.MailMerge_LoadStrings_The_mail_merge_process_has_been_completed_successfully_;
+            CompletionPage.ProceedText = Strings.MailMerge_LoadStrings_You_may_click_the_Finish_button_to_return_to_the_previous_page_;
+            TemplateSelectionPage.Text = Strings.BrowseAndSelectATemplate;
+            ContactsGroup.Text = Strings.MailMerge_LoadStrings_Contact_Settings;
+            ContactsPage.Text = Strings.MailMerge_LoadStrings_Please_select_the_Contacts_for_the_mail_merge;
+            CurrentContactCheck.Text = Strings.MailMerge_Page_Load_Current_Contact;
+            LookupCheck.Text = Strings.MailMerge_Page_Load_Current_Contact_Lookup;
+            AllContactsCheck.Text = Strings.MailMerge_Page_Load_All_Contacts;
+            GroupCheck.Text = Strings.MailMerge_Page_Load_Selected_Group;
+            CompanyCheck.Text = Strings.MailMerge_Page_Load_Selected_Company;
+            RecordGroup.Text = Strings.MailMerge_LoadStrings_Please_select_a_valid_record_from_the_list_;
+            EmailOptionsPage.Text = Strings.MailMerge_LoadStrings_Email_Options;
+            SubjectLabel.Text = Strings.MailMerge_LoadStrings_Email_Subject;
+            CcBccGroup.Text = Strings.MailMerge_LoadStrings_CC_BCC_Settings;
+            CcLabel.Text = Strings.MailMerge_LoadStrings_CC_Addresses;
+            BccLabel.Text = Strings.MailMerge_LoadStrings_BCC_Addresses;
+            AddressSeparatorLabel.Text = Strings.MailMerge_LoadStrings__Separate_multiple_email_addresses_with_comma_or_semicolon_;
+            HistoryPage.Text = Strings.MailMerge_LoadStrings_History_Settings;
+            HistoryLabel.Text = Strings.MailMerge_LoadStrings_Record_History;
+            ConfirmationLabel.Text =
+                Strings.MailMerge_LoadStrings_All_details_regarding_the_mail_merge_has_been_collected__Please_press_the__Next__button_to_continue_;
+            ProgressPage.Text = Strings.MailMerge_LoadStrings_Performing_mail_merge;
+            ProgressLabel.Text = Strings.MailMerge_LoadStrings_Mail_merge_is_now_being_performed__Please_wait___;
+            PreviewPage.Text = Strings.Preview;
+            PreviewPage.DescriptionText = Strings.EMailMessageFromTemplate;
+            ConfirmationPage.Text = Strings.MailMerge_LoadStrings_Confirmation;
+            CompletionPage.Text = Strings.CAPTION_FINISH;
+            SummaryLabel.Text = Strings.MailMergeComplete;
+            NextButton.Text = Strings.CAPTION_NEXT;
+            BackButton.Text = Strings.CAPTION_BACK;
         }
 
         private void btnBrowseTemplate_Click(object sender, EventArgs e)
         {
             using (var ofd = new OpenFileDialog())
             {
-                ofd.Filter = LocalizationKeys.General_OfdFilter_WordMergeTemplate;
-                ofd.Title = LocalizationKeys.Mailmerge_MergeWizardForm_BrowseTemplate;
+                ofd.Filter = StringResources.Merge_TemplateFilter;
+                ofd.Title = Strings.BrowseAndSelectATemplate;
                 if (ofd.ShowDialog() != DialogResult.OK) return;
 
                 // The path is stored only when the dialog returns OK. Cancelling keeps the earlier
                 // value.
-                InputEdit.Text = ofd.FileName;
+                TemplatePathEdit.Text = ofd.FileName;
             }
         }
 
@@ -83,15 +83,15 @@ namespace ActMailmerge.Win.Plugin.Forms
         /// Forward moves are validated here and a move is refused by setting e.Cancel, so the user
         /// stays on the current page. Backward moves are never checked.
         /// </summary>
-        private void wizardControl1_SelectedPageChanging(object sender, WizardPageChangingEventArgs e)
+        private void Wizard_SelectedPageChanging(object sender, WizardPageChangingEventArgs e)
         {
-            if (e.Page == ContentPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
+            if (e.Page == TemplateSelectionPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
             {
                 StoredText = string.Empty;
-                if (string.IsNullOrEmpty(InputEdit.Text))
+                if (string.IsNullOrEmpty(TemplatePathEdit.Text))
                 {
                     var message =
-                        LocalizationKeys.MergeError_NoWordTemplateOrNoWorkDescriptorDefined;
+                        Strings.Please_select_a_valid_template_;
                     XtraMessageBox.Show(message, "", MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
                     e.Cancel = true;
@@ -99,18 +99,18 @@ namespace ActMailmerge.Win.Plugin.Forms
                 return;
             }
 
-            if (e.Page == OptionsPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
+            if (e.Page == ContactsPage && e.Direction == DevExpress.XtraWizard.Direction.Forward)
             {
                 // The preview page is shown only when both the checkbox and the e-mail merge type
                 // hold. If either is false it is hidden and the wizard skips it.
-                ConfirmPage.Visible = CompanyCheck.Checked == true && MergeType == MergeType.Email;
-                if (FourthOptionCheck.Checked || FifthOptionCheck.Checked)
+                PreviewPage.Visible = CurrentContactCheck.Checked && MergeType == MergeType.Email;
+                if (GroupCheck.Checked || CompanyCheck.Checked)
                 {
                     // When a group or company option is chosen, an empty combo text blocks the
                     // move. Leaving both options unchecked needs no selection.
-                    if (string.IsNullOrEmpty(ChoiceCombo.Text))
+                    if (string.IsNullOrEmpty(RecordCombo.Text))
                     {
-                        var message = LocalizationKeys.MergeError_CompanyDescriptorMustBeSelected;
+                        var message = Strings.MailMerge_LoadStrings_Please_select_a_valid_record_from_the_list_;
                         XtraMessageBox.Show(message, "", MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
                         e.Cancel = true;
@@ -121,10 +121,10 @@ namespace ActMailmerge.Win.Plugin.Forms
 
             // Apart from the checks above, only a forward move off the sender page does anything;
             // every other page change passes through unchecked.
-            if (e.Page != SenderPage || e.Direction != DevExpress.XtraWizard.Direction.Forward) return;
+            if (e.Page != HistoryPage || e.Direction != DevExpress.XtraWizard.Direction.Forward) return;
             // This uses the same condition that made the preview page visible, so the preview is
             // built only when that page will be shown.
-            if (CompanyCheck.Checked == true && MergeType == MergeType.Email)
+            if (CurrentContactCheck.Checked && MergeType == MergeType.Email)
             {
                 LoadPreview();
             }
@@ -140,13 +140,13 @@ namespace ActMailmerge.Win.Plugin.Forms
         {
             try
             {
-                var strResult = new MergeHelper(App.ActFramework, Helpers.TempFolder).PerformMergeToWord(InputEdit.Text,
+                var strResult = new MergeHelper(App.ActFramework, Helpers.TempFolder).PerformMergeToWord(TemplatePathEdit.Text,
                     App.ApplicationState.CurrentContact.ID, FormSettings, DateTime.Now);
                 Editor.LoadDocument(strResult, DocumentFormat.OpenXml);
             }
             catch (Exception ex)
             {
-                Logger.Instance.Log(string.Concat(LocalizationKeys.General_Error, ": ", ex.Message), LogLevel.ERROR);
+                Logger.Instance.Log(string.Concat(Strings.Error, ": ", ex.Message), LogLevel.ERROR);
             }
         }
 
@@ -154,14 +154,14 @@ namespace ActMailmerge.Win.Plugin.Forms
         /// The group option takes precedence: if both options were checked, only groups would be
         /// loaded.
         /// </summary>
-        void ContactTypSelectionChanged(object sender, EventArgs e)
+        void ContactTypeSelectionChanged(object sender, EventArgs e)
         {
-            ChoiceGroup.Enabled = FourthOptionCheck.Checked || FifthOptionCheck.Checked;
-            if (FourthOptionCheck.Checked)
+            RecordGroup.Enabled = GroupCheck.Checked || CompanyCheck.Checked;
+            if (GroupCheck.Checked)
             {
                 LoadGroups();
             }
-            else if (FifthOptionCheck.Checked)
+            else if (CompanyCheck.Checked)
             {
                 LoadCompanies();
             }
@@ -172,7 +172,7 @@ namespace ActMailmerge.Win.Plugin.Forms
         {
             // Items are cleared first so that switching between groups and companies never mixes
             // the two lists. An empty or null result leaves the combo empty.
-            ChoiceCombo.Properties.Items.Clear();
+            RecordCombo.Properties.Items.Clear();
             MutableEntityFieldDescriptor descriptor = App.ActFramework.Companies.GetFieldDescriptor(
                 "CompanyDescriptor", true
                 );
@@ -182,25 +182,25 @@ namespace ActMailmerge.Win.Plugin.Forms
             if (itemList == null || itemList.Count <= 0) return;
             for (int index = 0; index < itemList.Count; ++index)
             {
-                ChoiceCombo.Properties.Items.Add(itemList[index]);
+                RecordCombo.Properties.Items.Add(itemList[index]);
             }
         }
 
         void LoadGroups()
         {
-            ChoiceCombo.Properties.Items.Clear();
+            RecordCombo.Properties.Items.Clear();
             MutableEntityFieldDescriptor descriptor = App.ActFramework.Groups.GetFieldDescriptor("GroupDescriptor", true);
             GroupList itemList = App.ActFramework.Groups.GetGroups(new[] { new SortCriteria(descriptor, ListSortDirection.Ascending) });
             if (itemList == null || itemList.Count <= 0) return;
             for (int index = 0; index < itemList.Count; ++index)
-                ChoiceCombo.Properties.Items.Add(itemList[index]);
+                RecordCombo.Properties.Items.Add(itemList[index]);
         }
 
         /// <summary>
         /// Runs after the progress page is shown, and only on a forward move, so stepping back onto
         /// this page does not start a second merge.
         /// </summary>
-        void wizardControl1_SelectedPageChanged(object sender, WizardPageChangedEventArgs e)
+        void Wizard_SelectedPageChanged(object sender, WizardPageChangedEventArgs e)
         {
             if (e.Page != ProgressPage) return;
             if (e.Direction != DevExpress.XtraWizard.Direction.Forward) return;
