@@ -324,15 +324,14 @@ namespace ActMailmerge.Win.Plugin
         {
             try
             {
-                WinForms.SaveFileDialog dialog = new WinForms.SaveFileDialog
+                using (WinForms.SaveFileDialog sfd = new WinForms.SaveFileDialog
                 {
                     Filter = @"Word Document (*.docx)|*.docx",
                     DefaultExt = ".docx",
                     AddExtension = true,
                     OverwritePrompt = true,
                     FileName = Localization.Strings.ActMailmergePlugin_Init_Fax_Cover_Page
-                };
-                using (WinForms.SaveFileDialog sfd = dialog)
+                })
                 {
                     if (sfd.ShowDialog() != WinForms.DialogResult.OK)
                     {
@@ -342,7 +341,7 @@ namespace ActMailmerge.Win.Plugin
                     MergeHelper helper = new MergeHelper(_actApp.ActFramework, MergeHelper.GetTempFolder());
                     // Falls back to the logged-on user's ID when no contact is selected, so the
                     // merge always has a record to fill fields from.
-                    Guid contactID = Guid.Parse(_actApp.ApplicationState.CurrentContact?.ID.ToString() ?? _actApp.ActFramework.CurrentUser.ID.ToString());
+                    Guid contactID = _actApp.ApplicationState.CurrentContact?.ID ?? _actApp.ActFramework.CurrentUser.ID;
 
                     string sourceFilename = helper.PerformGenericMergeToWord("Fax Cover Page", contactID, _config.PredefinedFormSettings, DateTime.Now);
                     string filename = sfd.FileName;
@@ -372,15 +371,14 @@ namespace ActMailmerge.Win.Plugin
         {
             try
             {
-                WinForms.SaveFileDialog dialog = new WinForms.SaveFileDialog
+                using (WinForms.SaveFileDialog sfd = new WinForms.SaveFileDialog
                 {
                     Filter = @"Word Document (*.docx)|*.docx",
                     DefaultExt = ".docx",
                     AddExtension = true,
                     OverwritePrompt = true,
                     FileName = Localization.Strings.ActMailmergePlugin_Init_Memo
-                };
-                using (WinForms.SaveFileDialog sfd = dialog)
+                })
                 {
                     if (sfd.ShowDialog() != WinForms.DialogResult.OK)
                     {
@@ -388,7 +386,7 @@ namespace ActMailmerge.Win.Plugin
                     }
 
                     MergeHelper helper = new MergeHelper(_actApp.ActFramework, MergeHelper.GetTempFolder());
-                    Guid contactID = Guid.Parse(_actApp.ApplicationState.CurrentContact?.ID.ToString() ?? _actApp.ActFramework.CurrentUser.ID.ToString());
+                    Guid contactID = _actApp.ApplicationState.CurrentContact?.ID ?? _actApp.ActFramework.CurrentUser.ID;
                     string sourceFilename = helper.PerformGenericMergeToWord("Memo", contactID, _config.PredefinedFormSettings, DateTime.Now);
                     string filename = sfd.FileName;
                     File.Copy(sourceFilename, filename, true);
@@ -412,15 +410,14 @@ namespace ActMailmerge.Win.Plugin
         {
             try
             {
-                WinForms.SaveFileDialog dialog = new WinForms.SaveFileDialog
+                using (WinForms.SaveFileDialog sfd = new WinForms.SaveFileDialog
                 {
                     Filter = @"Word Document (*.docx)|*.docx",
                     DefaultExt = ".docx",
                     AddExtension = true,
                     OverwritePrompt = true,
                     FileName = Localization.Strings.ActMailmergePlugin_Init_Letter
-                };
-                using (WinForms.SaveFileDialog sfd = dialog)
+                })
                 {
                     if (sfd.ShowDialog() != WinForms.DialogResult.OK)
                     {
@@ -428,7 +425,7 @@ namespace ActMailmerge.Win.Plugin
                     }
 
                     MergeHelper helper = new MergeHelper(_actApp.ActFramework, MergeHelper.GetTempFolder());
-                    Guid contactID = Guid.Parse(_actApp.ApplicationState.CurrentContact?.ID.ToString() ?? _actApp.ActFramework.CurrentUser.ID.ToString());
+                    Guid contactID = _actApp.ApplicationState.CurrentContact?.ID ?? _actApp.ActFramework.CurrentUser.ID;
 
                     string sourceFilename = helper.PerformGenericMergeToWord("Letter", contactID, _config.PredefinedFormSettings, DateTime.Now);
                     string filename = sfd.FileName;
@@ -559,12 +556,12 @@ namespace ActMailmerge.Win.Plugin
         /// </summary>
         private CommandBarControl GetParentMenu(string urn)
         {
-            string URN = StripAfterLastSlash(urn);
-            CommandBarControl parentMenu = _actApp.Explorer.CommandBarCollection["Connected Menus"].ControlCollection[URN];
+            string parentUrn = StripAfterLastSlash(urn);
+            CommandBarControl parentMenu = _actApp.Explorer.CommandBarCollection["Connected Menus"].ControlCollection[parentUrn];
 
-            if (parentMenu == null && URN != urn)
+            if (parentMenu == null && parentUrn != urn)
             {
-                return GetParentMenu(URN);
+                return GetParentMenu(parentUrn);
             }
 
             return parentMenu;
