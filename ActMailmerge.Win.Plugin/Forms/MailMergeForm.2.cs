@@ -91,7 +91,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             richEditControl.Options.MailMerge.DataSource = DataSource;
         }
 
-        private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
+        private void btnInsertMergeField_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The previous palette is closed before a new one is created, so only one palette is
             // open, each built from the current TablesAndFields.

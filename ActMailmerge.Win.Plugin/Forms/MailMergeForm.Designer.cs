@@ -73,7 +73,7 @@ namespace ActMailmerge.Win.Plugin.Forms
             // 
             this.btnInsertMergeField.Caption = "Insert Merge Field";
             this.btnInsertMergeField.Name = "btnInsertMergeField";
-            this.btnInsertMergeField.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barButtonItem1_ItemClick);
+            this.btnInsertMergeField.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.btnInsertMergeField_ItemClick);
             // 
             // editor
             // 

@@ -21,7 +21,7 @@ namespace ActMailmerge.Win.Plugin.Forms
 
         private readonly string ActTemplatesDirectory;
         private readonly ConfigItem _config;
-        private InsertMergeFieldForm _frm;
+        private InsertMergeFieldForm _insertMergeFieldForm;
 
         public MailMergeForm(string ActTemplatesDirectory, ConfigItem config)
         {
@@ -70,13 +70,13 @@ namespace ActMailmerge.Win.Plugin.Forms
                     e.Cancel = true;
                 }
 
-                if (this._frm != null) 
-                    this._frm.Close();
+                if (this._insertMergeFieldForm != null) 
+                    this._insertMergeFieldForm.Close();
             }
             else
             {
-                if (this._frm != null)
-                    this._frm.Close();
+                if (this._insertMergeFieldForm != null)
+                    this._insertMergeFieldForm.Close();
             }
         }
 
@@ -94,26 +94,26 @@ namespace ActMailmerge.Win.Plugin.Forms
                 new CustomOpenDocumentCommand(editor, ActTemplatesDirectory).Execute();
             }
             
-            _frm = new InsertMergeFieldForm(_config);
-            _frm.TablesAndFields = TablesAndFields;
+            _insertMergeFieldForm = new InsertMergeFieldForm(_config);
+            _insertMergeFieldForm.TablesAndFields = TablesAndFields;
             // The companion form gets this editor's document, so fields it inserts land in this
             // template.
-            _frm.Document = editor.Document;
-            _frm.Show();
+            _insertMergeFieldForm.Document = editor.Document;
+            _insertMergeFieldForm.Show();
 
             // The page is looked up by the name "Home"; renaming that page breaks this line.
             ribbonControl1.SelectedPage = ribbonControl1.Pages["Home"];
         }
 
-        private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
+        private void btnInsertMergeField_ItemClick(object sender, ItemClickEventArgs e)
         {
             // The old companion is closed first, so at most one stays open from this form.
-            if (this._frm != null) 
-                this._frm.Close();
-            _frm = new InsertMergeFieldForm(_config);
-            _frm.TablesAndFields = TablesAndFields;
-            _frm.Document = editor.Document;
-            _frm.Show();
+            if (this._insertMergeFieldForm != null) 
+                this._insertMergeFieldForm.Close();
+            _insertMergeFieldForm = new InsertMergeFieldForm(_config);
+            _insertMergeFieldForm.TablesAndFields = TablesAndFields;
+            _insertMergeFieldForm.Document = editor.Document;
+            _insertMergeFieldForm.Show();
         }
 
         protected override void Dispose(bool disposing)

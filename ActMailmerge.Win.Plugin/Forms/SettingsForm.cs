@@ -425,15 +425,15 @@ namespace ActMailmerge.Win.Plugin.Forms
                     // the loop runs again with the new token.
                     if (DateTimeOffset.Now > _tokens.ExpiryTime)
                     {
-                        var newTokens2 = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.Microsoft, _tokens.RefreshToken);
-                        if (newTokens2 == null)
+                        var newTokens = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.Microsoft, _tokens.RefreshToken);
+                        if (newTokens == null)
                         {
                             MessageBox.Show(Localization.Strings.AuthortizationTokensCouldNotBeRefreshedPleaseReAuthorizeAndTryAgain, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
                         else
                         {
-                            _tokens = newTokens2;
+                            _tokens = newTokens;
                             continue;
                         }
                     }
@@ -563,15 +563,15 @@ namespace ActMailmerge.Win.Plugin.Forms
                     // the user back to sign in.
                     if (DateTimeOffset.Now > _tokens.ExpiryTime)
                     {
-                        var newTokens2 = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.Google, _tokens.RefreshToken);
-                        if (newTokens2 == null)
+                        var newTokens = _oauthManager.RefreshAndSaveTokens(Core.Configuration.EmailType.Google, _tokens.RefreshToken);
+                        if (newTokens == null)
                         {
                             MessageBox.Show(Localization.Strings.OAuthTokenCouldNotBeRefreshedPleaseClickTheSignInButtonToLogInToYourAccountAndTryAgain, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
                         }
                         else
                         {
-                            _tokens = newTokens2;
+                            _tokens = newTokens;
                             continue;
                         }
                     }

@@ -35,11 +35,11 @@ namespace Mailmerge4Act.Plugin
             InitializeComponent();
         }
 
-        private void wizardControl1_SelectedPageChanging(object sender, DevExpress.XtraWizard.WizardPageChangingEventArgs e)
+        private void wizardControl_SelectedPageChanging(object sender, DevExpress.XtraWizard.WizardPageChangingEventArgs e)
         {
         }
 
-        private void wizardControl1_SelectedPageChanged(object sender, DevExpress.XtraWizard.WizardPageChangedEventArgs e)
+        private void wizardControl_SelectedPageChanged(object sender, DevExpress.XtraWizard.WizardPageChangedEventArgs e)
         {
             // Runs only when arriving forward on the conversion page. That page disables Back,
             // Next, Finish and Cancel, so navigation happens only through the index changes below.
@@ -72,7 +72,7 @@ namespace Mailmerge4Act.Plugin
         {
             // The extension match ignores case. Only files directly in this folder are taken here,
             // and subfolders are handled below.
-            var files = Directory.GetFiles(templatesFolder).Where(file => System.IO.Path.GetExtension(file).Equals(Strings.Global_AdtTemplateExtension, StringComparison.OrdinalIgnoreCase)).ToList();
+            var files = Directory.GetFiles(templatesFolder).Where(file => Path.GetExtension(file).Equals(Strings.Global_AdtTemplateExtension, StringComparison.OrdinalIgnoreCase)).ToList();
             foreach (var file in files)
                 ProcessFile(file, mergeHelper);
 
@@ -195,8 +195,8 @@ namespace Mailmerge4Act.Plugin
             this.wizardConversionProcess,
             this.wizardCompletionPage1});
             this.wizardControl.Size = new System.Drawing.Size(612, 477);
-            this.wizardControl.SelectedPageChanged += new DevExpress.XtraWizard.WizardPageChangedEventHandler(this.wizardControl1_SelectedPageChanged);
-            this.wizardControl.SelectedPageChanging += new DevExpress.XtraWizard.WizardPageChangingEventHandler(this.wizardControl1_SelectedPageChanging);
+            this.wizardControl.SelectedPageChanged += new DevExpress.XtraWizard.WizardPageChangedEventHandler(this.wizardControl_SelectedPageChanged);
+            this.wizardControl.SelectedPageChanging += new DevExpress.XtraWizard.WizardPageChangingEventHandler(this.wizardControl_SelectedPageChanging);
             // 
             // welcomeWizardPage
             // 
