@@ -126,8 +126,8 @@ namespace SilentInstall
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Screen4";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SilentInstall_FormClosing);
-            this.Load += new System.EventHandler(this.SilentInstall_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Screen4_FormClosing);
+            this.Load += new System.EventHandler(this.Screen4_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

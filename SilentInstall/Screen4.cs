@@ -101,7 +101,7 @@ namespace SilentInstall
             else if (e.KeyData == (Keys.A | Keys.Control))
                 (sender as TextBox).SelectAll();
         }
-        private void SilentInstall_Load(object sender, EventArgs e)
+        private void Screen4_Load(object sender, EventArgs e)
         {
             txtSerialNumber.Focus();
             this.ActiveControl = this.txtSerialNumber;      
@@ -128,7 +128,7 @@ namespace SilentInstall
                 btnNext.PerformClick();
             }
         }
-        private void SilentInstall_FormClosing(object sender, FormClosingEventArgs e)
+        private void Screen4_FormClosing(object sender, FormClosingEventArgs e)
         {
            Application.Exit();
         }
