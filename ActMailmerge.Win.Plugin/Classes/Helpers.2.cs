@@ -37,7 +37,7 @@ namespace ActMailmerge.Win.Plugin.Classes
 
         internal static object GetResourceString(int id)
         {
-            return Localization2.StringResources.ol99ukmDA(id);
+            return Localization2.StringResources.GetString(id);
         }
     }
 }

@@ -54,12 +54,12 @@ namespace ActMailmerge.Win.Plugin.Forms
             this.MailEngine.WorkEmail = this.SenderEdit.Text;
             // Convert.ToInt32 returns 0 for a null EditValue and throws on non-numeric text; the
             // test handlers catch that and show its message.
-            this.MailEngine.SmtpPort = Convert.ToInt32(this.Lpac216oBA.EditValue);
+            this.MailEngine.SmtpPort = Convert.ToInt32(this.SmtpPortEdit.EditValue);
             this.MailEngine.RequiresAuthentication = this.RequiresAuthCheck.Checked;
-            this.MailEngine.SmtpUseSsl = this.korcM8jAOV.Checked;
+            this.MailEngine.SmtpUseSsl = this.useSslCheck.Checked;
             this.MailEngine.SmtpAccount = this.SmtpUserEdit.Text;
-            this.MailEngine.Password = this.JVicf3UvBy.Text;
-            this.MailEngine.Signature = this.fGhc61vieh.Text;
+            this.MailEngine.Password = this.SmtpPasswordEdit.Text;
+            this.MailEngine.Signature = this.SignatureEdit.Text;
 
             if (this.RadioSmtp.Checked)
             {

@@ -73,7 +73,7 @@ namespace ActMailmerge.Win.Plugin.Properties {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResourceName(int e) {
-            return Localization2.StringResources.ol99ukmDA(e);
+            return Localization2.StringResources.GetString(e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
