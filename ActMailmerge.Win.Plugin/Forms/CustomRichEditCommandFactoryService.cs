@@ -126,7 +126,7 @@ namespace ActMailmerge.Win.Plugin.Forms
                 fileDialog.InitialDirectory = baseDirectory;
                 if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
-                    ((RichEditControl)Control).SaveDocument(fileDialog.FileName, DocumentFormat.Doc);
+                    ctrl.SaveDocument(fileDialog.FileName, DocumentFormat.Doc);
                     ctrl.Modified = false;
                 }
             }
@@ -161,8 +161,8 @@ namespace ActMailmerge.Win.Plugin.Forms
             fileDialog.InitialDirectory = baseDirectory;
             if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                ((RichEditControl)Control).LoadDocumentTemplate(fileDialog.FileName, DocumentFormat.Doc);
                 RichEditControl ctrl = (RichEditControl)Control;
+                ctrl.LoadDocumentTemplate(fileDialog.FileName, DocumentFormat.Doc);
                 // Without this path, CustomSaveDocumentCommand would find no existing file and
                 // prompt again.
                 ctrl.Options.DocumentSaveOptions.CurrentFileName = fileDialog.FileName;
